@@ -560,7 +560,7 @@ public class GridObject : MonoBehaviour {
 
 	public void switchColors() {
 		stateChangeCountdown   = startColorSwitchCount;
-		byte colorVariability  = CycleDeletionGame.colorVariability;
+		byte colorVariability  = (byte)CycleDeletionGame.colorVariability;
 		if(colorVariability < 2) colorVariability = 2;
 		GameObject         tubeSource       = MeshSamples.getRandomTubeSourceWithRequiredColorVariability(tubeType, colorVariability);
 		GridObject         objTubeSource    = tubeSource.GetComponent<GridObject>();

@@ -980,7 +980,7 @@ public class TopLevelLogic : MonoBehaviour
     }
 
 
-    public static void addRewardCreditsCommonAndShowNotification(uint creditAmount, string reason, bool checkTooLongMessageQueue)
+    public static void addRewardCreditsCommonAndShowNotification(uint creditAmount, string reason, bool checkTooLongMessageQueue = false)
     {
         // rewarding
         PlayerProfile.addEarnedCredits(creditAmount);

@@ -1,0 +1,165 @@
+// The start: the game's two scenes as the engine would load them from the editor's scene files.
+// The loader scene holds GameLoaderScript; the game scene holds each scene component of src/ on
+// its object, with the inspector values the code reads (blank placeholders for missing art).
+// Objects that the code only looks up by name are left to the engine stand-in's placeholders.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class GameScene
+{
+	/// <summary>The scene's component of each class, for the commands that call into it.</summary>
+	public static readonly Dictionary<Type, Component> components = new Dictionary<Type, Component>();
+
+	/// <summary>Each canvas class on its canvas object, in the order the screens are listed.</summary>
+	public static readonly KeyValuePair<string, Type>[] canvases =
+	{
+		canvas("Game Loading Canvas", typeof(GameLoadingCanvas)),
+		canvas("Cloud Login Canvas", typeof(CloudLoginCanvas)),
+		canvas("Synchronization Canvas", typeof(SynchronizationCanvas)),
+		canvas("Failed To Save Data To Cloud Canvas", typeof(FailedToSaveDataToCloudCanvas)),
+		canvas("Upload Indicator Canvas", typeof(UploadIndicatorCanvas)),
+		canvas("Main Menu Canvas", typeof(MainMenuCanvas)),
+		canvas("Yes No Dialog Canvas", typeof(YesNoDialogCanvas)),
+		canvas("Setup New Game Canvas", typeof(SetupNewGameCanvas)),
+		canvas("Game Canvas", typeof(GameCanvas)),
+		canvas("Game Paused Canvas", typeof(GamePausedCanvas)),
+		canvas("Level Complete Canvas", typeof(LevelCompleteCanvas)),
+		canvas("Game Finished Canvas", typeof(GameFinishedCanvas)),
+		canvas("Gallery Canvas", typeof(GalleryCanvas)),
+		canvas("Gallery Image View Canvas", typeof(GalleryImageViewCanvas)),
+		canvas("Video Gallery Canvas", typeof(VideoGalleryCanvas)),
+		canvas("Music Canvas", typeof(MusicCanvas)),
+		canvas("Language Choise Canvas", typeof(LanguageChoiseCanvas)),
+		canvas("Help Canvas", typeof(HelpCanvas)),
+		canvas("Purchases Canvas", typeof(PurchasesCanvas)),
+		canvas("Earn Credits Canvas", typeof(EarnCreditsCanvas)),
+		canvas("Share With Friends Canvas", typeof(ShareWithFriendsCanvas)),
+		canvas("Twitter PIN Input Canvas", typeof(TwitterPINInputCanvas)),
+		canvas("Suggest To Watch Video Ad Canvas", typeof(SuggestToWatchVideoAdCanvas)),
+		canvas("Advertisement Problem Canvas", typeof(AdvertisementProblemCanvas)),
+		canvas("Banner Switch Canvas", typeof(BannerSwitchCanvas)),
+		canvas("Banner Warning Canvas", typeof(BannerWarningCanvas)),
+		canvas("Bottom Notification Canvas", typeof(BottomNotificationCanvas)),
+	};
+
+	/// <summary>The scripts that sit on an object of their own name.</summary>
+	static readonly Type[] scripts =
+	{
+		typeof(GoogleMobileAdsScript), typeof(AdBuddizScript), typeof(UnityAdsScript), typeof(AdColonyScript),
+		typeof(FacebookAdsScript), typeof(AppLovinScript), typeof(AppBrainScript), typeof(VungleScript),
+		typeof(TapjoyScript), typeof(InAppPurchaseSupport),
+		typeof(HUDFPS), typeof(FrameRateLimiter), typeof(FileListDisplay), typeof(MaterialCreationTest),
+	};
+
+	static readonly KeyValuePair<string, PseudoButtonEnum>[] pseudoButtons =
+	{
+		new KeyValuePair<string, PseudoButtonEnum>("Pause Menu PseudoButton", PseudoButtonEnum.Pause),
+		new KeyValuePair<string, PseudoButtonEnum>("Rotate Clockwise PseudoButton", PseudoButtonEnum.TurnClockwise),
+		new KeyValuePair<string, PseudoButtonEnum>("Rotate CounterClockwise PseudoButton", PseudoButtonEnum.TurnCounterClockwise),
+		new KeyValuePair<string, PseudoButtonEnum>("OK PseudoButton", PseudoButtonEnum.OK),
+		new KeyValuePair<string, PseudoButtonEnum>("View Background Image PseudoButton", PseudoButtonEnum.ViewBackgroundImage),
+		new KeyValuePair<string, PseudoButtonEnum>("Show Background Gallery PseudoButton", PseudoButtonEnum.ShowBackgroundGallery),
+		new KeyValuePair<string, PseudoButtonEnum>("Hide Background Gallery PseudoButton", PseudoButtonEnum.HideBackgroundGallery),
+		new KeyValuePair<string, PseudoButtonEnum>("Next Gallery Image PseudoButton", PseudoButtonEnum.NextGalleryImage),
+		new KeyValuePair<string, PseudoButtonEnum>("Prev Gallery Image PseudoButton", PseudoButtonEnum.PrevGalleryImage),
+	};
+
+	static KeyValuePair<string, Type> canvas(string name, Type type)
+	{
+		return new KeyValuePair<string, Type>(name, type);
+	}
+
+	/// <summary>The first scene; its GameLoaderScript loads "GameScene" through EngineHost.levelLoader.</summary>
+	public static void loadLoaderScene()
+	{
+		components.Clear();
+		EngineHost.levelLoader = loadLevel;
+		add(new GameObject("Game Loader"), typeof(GameLoaderScript));
+	}
+
+	static void loadLevel(string name)
+	{
+		if (name == "GameScene")
+			loadGameScene();
+		else
+			Debug.LogError("There is no scene named " + name);
+	}
+
+	static void loadGameScene()
+	{
+		// RevMob sends its events to the object named "TopLevelLogic" (RevMobScript.setup).
+		GameObject topLevelLogic = new GameObject("TopLevelLogic");
+		add(topLevelLogic, typeof(TopLevelLogic));
+		add(topLevelLogic, typeof(RevMobScript));
+
+		GameObject soundAndMusicControl = new GameObject("Sound And Music Control");
+		soundAndMusicControl.AddComponent<AudioSource>();
+		add(soundAndMusicControl, typeof(SoundAndMusicControl));
+
+		var digitMaterialSet = (DigitMaterialSet)add(new GameObject("Digit Material Set"), typeof(DigitMaterialSet));
+		digitMaterialSet.digitMaterial = new Material[10];
+		for (int i = 0; i < 10; i++)
+			digitMaterialSet.digitMaterial[i] = blankMaterial("Digit " + i);
+
+		foreach (Type type in scripts)
+			add(new GameObject(type.Name), type);
+		var googleMobileAds = (GoogleMobileAdsScript)components[typeof(GoogleMobileAdsScript)];
+		googleMobileAds.androidBannerId = "YOUR_ADMOB_ANDROID_BANNER_ID";
+		googleMobileAds.androidInterstitialId = "YOUR_ADMOB_ANDROID_INTERSTITIAL_ID";
+		googleMobileAds.iosBannerId = "YOUR_ADMOB_IOS_BANNER_ID";
+		googleMobileAds.iosInterstitialId = "YOUR_ADMOB_IOS_INTERSTITIAL_ID";
+
+		foreach (var pair in canvases)
+			add(new GameObject(pair.Key), pair.Value);
+		var mainMenu = (MainMenuCanvas)components[typeof(MainMenuCanvas)];
+		mainMenu.giftizSpriteBadge = blankSprite("Giftiz Badge");
+		mainMenu.giftizSpriteWarning = blankSprite("Giftiz Warning");
+
+		GameObject cycleDeletionGame = new GameObject("Cycle Deletion Game");
+		var game = (CycleDeletionGame)add(cycleDeletionGame, typeof(CycleDeletionGame));
+		game.explosionPrefab = explosionPrefab();
+
+		// The pseudo buttons stand in a column to the right of the 16 x 10 grid.
+		for (int i = 0; i < pseudoButtons.Length; i++)
+		{
+			GameObject button = new GameObject(pseudoButtons[i].Key);
+			button.transform.SetParent(cycleDeletionGame.transform);
+			button.transform.position = new Vector3(17f, 0f, 9.5f - i);
+			button.AddComponent<MeshRenderer>().sharedMaterial = blankMaterial("Pseudo Button");
+			button.AddComponent<MeshCollider>();
+			((PseudoButton)add(button, typeof(PseudoButton))).value = pseudoButtons[i].Value;
+		}
+	}
+
+	static Component add(GameObject gameObject, Type type)
+	{
+		Component component = gameObject.AddComponent(type);
+		components[type] = component;
+		return component;
+	}
+
+	/// <summary>The explosion of explosive pieces: a prefab, so kept out of the running scene.</summary>
+	static ParticleSystem explosionPrefab()
+	{
+		GameObject explosion = new GameObject("Explosion");
+		explosion.SetActive(false);
+		var particles = explosion.AddComponent<ParticleSystem>();
+		particles.duration = 0.5f;
+		particles.loop = false;
+		explosion.AddComponent<AudioSource>().clip = AudioClip.Create("Explosion", 44100 / 2, 1, 44100, false);
+		explosion.AddComponent<ExplosionLightAndSound>();
+		return particles;
+	}
+
+	static Material blankMaterial(string name)
+	{
+		return new Material(Shader.Find("Standard")) { name = name };
+	}
+
+	static Sprite blankSprite(string name)
+	{
+		var texture = new Texture2D(1, 1) { name = name };
+		return Sprite.Create(texture, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+	}
+}

@@ -1,0 +1,7 @@
+// The load state of an AdMob banner or interstitial.
+public enum AdMobLoadState {
+	undefined,
+	successfullyLoaded,
+	noFill,
+	failedToLoad
+}

@@ -1,0 +1,6 @@
+// The state of a RevMob ad.
+public enum RevMobAdState {
+	NotReady,
+	Ready,
+	Error
+}

@@ -1,0 +1,161 @@
+// Stand-in for the Play Games platform (GooglePlayGames.PlayGamesPlatform and
+// GooglePlayGames.BasicApi.PlayGamesClientConfiguration), written from its callers
+// SynchronizationCanvas, PlayerProfile and the sign-in screen. Activate() makes it Social.Active;
+// sign-in succeeds at once with a local user; reported leaderboard scores (the best per board)
+// and achievement progress are kept and printed; the saved-game client keeps slots as files.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using GooglePlayGames.BasicApi;
+using GooglePlayGames.BasicApi.SavedGame;
+
+namespace GooglePlayGames.BasicApi
+{
+	public class PlayGamesClientConfiguration
+	{
+		internal bool savedGamesEnabled;
+
+		public class Builder
+		{
+			bool savedGamesEnabled;
+
+			public Builder EnableSavedGames()
+			{
+				savedGamesEnabled = true;
+				return this;
+			}
+
+			public PlayGamesClientConfiguration Build()
+			{
+				return new PlayGamesClientConfiguration { savedGamesEnabled = savedGamesEnabled };
+			}
+		}
+	}
+}
+
+namespace GooglePlayGames
+{
+	public class PlayGamesPlatform : ISocialPlatform
+	{
+		static PlayGamesClientConfiguration configuration = new PlayGamesClientConfiguration();
+		static PlayGamesPlatform instance;
+
+		readonly PlayGamesLocalUser user;
+		readonly ISavedGameClient savedGameClient;
+
+		/// <summary>Best score reported to each leaderboard.</summary>
+		public readonly Dictionary<string, long> scores = new Dictionary<string, long>();
+		/// <summary>Progress (percent) reported for each achievement.</summary>
+		public readonly Dictionary<string, double> achievements = new Dictionary<string, double>();
+
+		PlayGamesPlatform(PlayGamesClientConfiguration config)
+		{
+			user = new PlayGamesLocalUser();
+			savedGameClient = config.savedGamesEnabled ? new FileSavedGameClient() : null;
+		}
+
+		public static void InitializeInstance(PlayGamesClientConfiguration config)
+		{
+			configuration = config;
+			instance = null;
+		}
+
+		public static PlayGamesPlatform Instance
+		{
+			get
+			{
+				if (instance == null)
+					instance = new PlayGamesPlatform(configuration);
+				return instance;
+			}
+		}
+
+		public static PlayGamesPlatform Activate()
+		{
+			Social.Active = Instance;
+			return Instance;
+		}
+
+		/// <summary>Null unless the configuration enabled saved games.</summary>
+		public ISavedGameClient SavedGame
+		{
+			get { return savedGameClient; }
+		}
+
+		public ILocalUser localUser
+		{
+			get { return user; }
+		}
+
+		public void Authenticate(ILocalUser user, Action<bool> callback)
+		{
+			((PlayGamesLocalUser)user).signIn();
+			callback(true);
+		}
+
+		public void ReportScore(long score, string board, Action<bool> callback)
+		{
+			long best;
+			if (!scores.TryGetValue(board, out best) || score > best)
+				scores[board] = score;
+			Debug.Log("Leaderboard " + board + ": " + score + " (best " + scores[board] + ")");
+			callback(true);
+		}
+
+		public void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			double kept;
+			if (!achievements.TryGetValue(achievementID, out kept) || progress > kept)
+				achievements[achievementID] = progress;
+			Debug.Log("Achievement " + achievementID + ": " + achievements[achievementID] + "%");
+			callback(true);
+		}
+
+		public void ShowLeaderboardUI()
+		{
+			Debug.Log("Leaderboards:");
+			foreach (var pair in scores)
+				Debug.Log("  " + pair.Key + ": " + pair.Value);
+		}
+
+		public void ShowAchievementsUI()
+		{
+			Debug.Log("Achievements:");
+			foreach (var pair in achievements)
+				Debug.Log("  " + pair.Key + ": " + pair.Value + "%");
+		}
+	}
+
+	/// <summary>The player on this device; signing in always succeeds.</summary>
+	class PlayGamesLocalUser : ILocalUser
+	{
+		bool signedIn;
+
+		internal void signIn()
+		{
+			signedIn = true;
+			Debug.Log("Play Games: signed in as " + userName);
+		}
+
+		public void Authenticate(Action<bool> callback)
+		{
+			PlayGamesPlatform.Instance.Authenticate(this, callback);
+		}
+
+		public bool authenticated
+		{
+			get { return signedIn; }
+		}
+
+		public string userName
+		{
+			get { return Environment.UserName; }
+		}
+
+		public string id
+		{
+			get { return "local"; }
+		}
+	}
+}
