@@ -116,6 +116,9 @@ public static class GameScene
 		mainMenu.giftizSpriteBadge = blankSprite("Giftiz Badge");
 		mainMenu.giftizSpriteWarning = blankSprite("Giftiz Warning");
 
+		// MaterialGenerator copies this sample's material for every tube material.
+		new GameObject("StraitTube02").AddComponent<MeshRenderer>().sharedMaterial = blankMaterial("Tube");
+
 		GameObject cycleDeletionGame = new GameObject("Cycle Deletion Game");
 		var game = (CycleDeletionGame)add(cycleDeletionGame, typeof(CycleDeletionGame));
 		game.explosionPrefab = explosionPrefab();

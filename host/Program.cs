@@ -203,8 +203,8 @@ public static class Program
 		foreach (FieldInfo field in canvasClass.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
 			collectTexts(field.GetValue(null), texts);
 		foreach (Text text in texts)
-			if (text.gameObject.activeInHierarchy && text.text != "")
-				Console.WriteLine("  " + text.name + ": " + text.text.Replace("\n", "\n    "));
+			if (text.gameObject.activeInHierarchy && text.text.Trim() != "")
+				Console.WriteLine("  " + text.name + ": " + text.text.TrimEnd().Replace("\n", "\n    "));
 	}
 
 	static void collectTexts(object value, List<Text> texts)

@@ -54,6 +54,8 @@ public class AdvertisementProblemCanvas : MonoBehaviour
 			GoogleMobileAdsScript.requestBanner ();
 		if (GoogleMobileAdsScript.interstitialLoadState == AdMobLoadState.failedToLoad)
 			GoogleMobileAdsScript.requestInterstitial ();
+		if (!AdBuddizScript.noError ())
+			AdBuddizScript.setup ();
 
 		TopLevelLogic.setActiveCanvas (prevCanvas);
 	}

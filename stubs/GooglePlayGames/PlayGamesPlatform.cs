@@ -1,8 +1,9 @@
 // Stand-in for the Play Games platform (GooglePlayGames.PlayGamesPlatform and
 // GooglePlayGames.BasicApi.PlayGamesClientConfiguration), written from its callers
-// SynchronizationCanvas, PlayerProfile and the sign-in screen. Activate() makes it Social.Active;
-// sign-in succeeds at once with a local user; reported leaderboard scores (the best per board)
-// and achievement progress are kept and printed; the saved-game client keeps slots as files.
+// SynchronizationCanvas, CloudLoginCanvas, PlayerProfile and AchievementsMenagement. Activate()
+// makes it Social.Active; sign-in succeeds at once with a local user; reported leaderboard scores
+// (the best per board) and achievement progress are kept and printed; the saved-game client keeps
+// slots as files.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -41,24 +42,17 @@ namespace GooglePlayGames
 		static PlayGamesClientConfiguration configuration = new PlayGamesClientConfiguration();
 		static PlayGamesPlatform instance;
 
-		readonly PlayGamesLocalUser user;
-		readonly ISavedGameClient savedGameClient;
+		readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
+		readonly ISavedGameClient savedGameClient = new FileSavedGameClient();
 
 		/// <summary>Best score reported to each leaderboard.</summary>
 		public readonly Dictionary<string, long> scores = new Dictionary<string, long>();
 		/// <summary>Progress (percent) reported for each achievement.</summary>
 		public readonly Dictionary<string, double> achievements = new Dictionary<string, double>();
 
-		PlayGamesPlatform(PlayGamesClientConfiguration config)
-		{
-			user = new PlayGamesLocalUser();
-			savedGameClient = config.savedGamesEnabled ? new FileSavedGameClient() : null;
-		}
-
 		public static void InitializeInstance(PlayGamesClientConfiguration config)
 		{
 			configuration = config;
-			instance = null;
 		}
 
 		public static PlayGamesPlatform Instance
@@ -66,7 +60,7 @@ namespace GooglePlayGames
 			get
 			{
 				if (instance == null)
-					instance = new PlayGamesPlatform(configuration);
+					instance = new PlayGamesPlatform();
 				return instance;
 			}
 		}
@@ -80,7 +74,7 @@ namespace GooglePlayGames
 		/// <summary>Null unless the configuration enabled saved games.</summary>
 		public ISavedGameClient SavedGame
 		{
-			get { return savedGameClient; }
+			get { return configuration.savedGamesEnabled ? savedGameClient : null; }
 		}
 
 		public ILocalUser localUser

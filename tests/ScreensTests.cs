@@ -1,0 +1,156 @@
+using System.IO;
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+
+public class ScreensTests
+{
+	/// <summary>The game started as the program starts it, run until the cloud login screen shows.</summary>
+	static void startGameUpToCloudLogin()
+	{
+		EngineHost.Reset();
+		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		PlayerProfile.loginToCloudSuccessful = false;
+		GameScene.loadLoaderScene();
+		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
+			EngineHost.RunFrame();
+		Assert.True(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui);
+	}
+
+	static T component<T>() where T : Component
+	{
+		return (T)GameScene.components[typeof(T)];
+	}
+
+	[Fact]
+	public void SkippingCloudLoginGoesToMainMenuWithoutLogin()
+	{
+		startGameUpToCloudLogin();
+
+		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+
+		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
+		Assert.False(PlayerProfile.loginToCloudSuccessful);
+	}
+
+	[Fact]
+	public void LoggingInToCloudRunsSynchronization()
+	{
+		startGameUpToCloudLogin();
+
+		component<CloudLoginCanvas>().on_LoginToCloudButton_Click();
+
+		Assert.True(PlayerProfile.loginToCloudSuccessful);
+		Assert.Equal(SynchronizationCanvas.ui, TopLevelLogic.currentCanvas);
+		// No profile in the cloud yet: the local one is uploaded and the synchronization succeeds.
+		Assert.Equal(Translation.current.synchronizationSuccessful(), SynchronizationCanvas.synchronizationResultText.text);
+		component<SynchronizationCanvas>().on_SynchronizationOkButton_Click();
+		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
+	}
+
+	[Fact]
+	public void FailedAdLoadShowsProblemScreenAndRefreshReturns()
+	{
+		startGameUpToCloudLogin();
+		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		PlayerProfile.enableAllAds();
+
+		GoogleMobileAdsScript.interstitialLoadingFailedMsg = "Network Error";
+		GoogleMobileAdsScript.interstitialLoadState = AdMobLoadState.failedToLoad;
+		EngineHost.RunFrame();
+
+		Assert.Equal(AdvertisementProblemCanvas.ui, TopLevelLogic.currentCanvas);
+		Assert.Equal(Translation.current.networkError(), GameObject.Find("Advertisement Problem Text").GetComponent<UnityEngine.UI.Text>().text);
+
+		component<AdvertisementProblemCanvas>().on_RefreshAdvertisementButton_Click();
+		EngineHost.RunFrame();
+
+		// The interstitial is requested again (and loads), so the screen does not come back.
+		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
+		Assert.Equal(AdMobLoadState.successfullyLoaded, GoogleMobileAdsScript.interstitialLoadState);
+	}
+
+	[Fact]
+	public void FailureOtherThanNetworkTellsOfPossibleAccountError()
+	{
+		startGameUpToCloudLogin();
+		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		PlayerProfile.enableAllAds();
+
+		GoogleMobileAdsScript.bannerLoadingFailedMsg = "Internal error";
+		GoogleMobileAdsScript.bannerLoadState = AdMobLoadState.failedToLoad;
+		EngineHost.RunFrame();
+
+		Assert.Equal(AdvertisementProblemCanvas.ui, TopLevelLogic.currentCanvas);
+		Assert.Equal(Translation.current.possibleAccountError(), GameObject.Find("Advertisement Problem Text").GetComponent<UnityEngine.UI.Text>().text);
+	}
+
+	[Fact]
+	public void NotificationsAreShownInOrderOneAtATime()
+	{
+		startGameUpToCloudLogin();
+		var text = GameObject.Find("Bottom Notification Text").GetComponent<UnityEngine.UI.Text>();
+
+		BottomNotificationCanvas.addMessage("first");
+		BottomNotificationCanvas.addMessage("second");
+		Assert.True(BottomNotificationCanvas.ui.activeSelf);
+		Assert.Equal("first", text.text);
+		Assert.Equal(2, BottomNotificationCanvas.getMessageQueueLength());
+
+		EngineHost.RunFrames(140);      // under 5 seconds
+		Assert.Equal("first", text.text);
+		EngineHost.RunFrames(20);
+		Assert.Equal("second", text.text);
+		Assert.Equal(1, BottomNotificationCanvas.getMessageQueueLength());
+
+		EngineHost.RunFrames(160);
+		Assert.False(BottomNotificationCanvas.ui.activeSelf);
+		Assert.Equal(0, BottomNotificationCanvas.getMessageQueueLength());
+	}
+
+	[Fact]
+	public void AchievementsAreReportedOnceLoggedInAndMarkedSubmitted()
+	{
+		startGameUpToCloudLogin();
+		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		PlayerProfile.unlockedDifficultyLevel = 3;
+
+		// Not logged in: nothing is reported.
+		AchievementsMenagement.setPossibleNewAchievement();
+		Assert.Equal(0, PlayerProfile.findFirstNotSubmittedLevelAchievements());
+
+		PlayerProfile.loginToCloudSuccessful = true;
+		PlayGamesPlatform.Activate();
+		AchievementsMenagement.setPossibleNewAchievement();
+
+		Assert.Equal(-1, PlayerProfile.findFirstNotSubmittedLevelAchievements());
+		Assert.Equal(3, PlayGamesPlatform.Instance.achievements.Count - countMusicAchievements());
+	}
+
+	static int countMusicAchievements()
+	{
+		int count = 0;
+		foreach (string id in PlayGamesPlatform.Instance.achievements.Keys)
+			if (id.Contains("MUSIC"))
+				count++;
+		return count;
+	}
+
+	[Fact]
+	public void InGameBannerLeavesRoomAtTheBottomOfTheView()
+	{
+		EngineHost.Reset();
+		Camera camera = Camera.main;
+		Vector3 bottom = camera.transform.position - new Vector3(0f, 0f, camera.orthographicSize);
+		Vector3 top = camera.transform.position + new Vector3(0f, 0f, camera.orthographicSize);
+
+		CameraViewFieldAdjuster.setFieldDependingOnInGameBanner(true);
+
+		// The view's former bottom edge now stands a banner's height (50 dp) above the screen's.
+		Assert.Equal(50f * Screen.dpi / 160f, camera.WorldToScreenPoint(bottom).y, 2);
+		Assert.Equal(Screen.height, camera.WorldToScreenPoint(top).y, 2);
+
+		CameraViewFieldAdjuster.setFieldDependingOnInGameBanner(false);
+		Assert.Equal(0f, camera.WorldToScreenPoint(bottom).y, 2);
+	}
+}
