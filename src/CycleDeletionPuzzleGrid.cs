@@ -279,7 +279,7 @@ public class CycleDeletionPuzzleGrid
 			bool checkFixedTubeIntersection = objectType == GridObjectTypes.FixedTube || objectType == GridObjectTypes.RotationTube;
 			if (checkFixedTubeIntersection && !firstTimePlacementAttempt) //a fixed tube could not be placed before, so no more fixed tubes are tried
 			{
-				GameObject.DestroyImmediate(gridObject); //if so - delete the tube we have tried to place
+				GameObject.DestroyImmediate(gridObject.gameObject); //if so - delete the tube we have tried to place
 				continue; //and try more
 			}
 

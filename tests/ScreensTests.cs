@@ -1,20 +1,33 @@
+using System;
 using System.IO;
+using System.Reflection;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-public class ScreensTests
+public class ScreensTests : IDisposable
 {
+	readonly byte unlockedDifficultyLevel = PlayerProfile.unlockedDifficultyLevel;
+
+	public void Dispose()
+	{
+		PlayerProfile.loginToCloudSuccessful = false;
+		PlayerProfile.unlockedDifficultyLevel = unlockedDifficultyLevel;
+	}
+
 	/// <summary>The game started as the program starts it, run until the cloud login screen shows.</summary>
 	static void startGameUpToCloudLogin()
 	{
 		EngineHost.Reset();
 		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 		PlayerProfile.loginToCloudSuccessful = false;
+		// The loading steps keep their state in statics; a new start in this process loads again.
+		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
+		MeshSamples.initStarted = MeshSamples.initFinished = false;
 		GameScene.loadLoaderScene();
 		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
 			EngineHost.RunFrame();
-		Assert.True(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui);
+		Assert.True(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui, TopLevelLogic.errMsg);
 	}
 
 	static T component<T>() where T : Component
@@ -113,6 +126,7 @@ public class ScreensTests
 	{
 		startGameUpToCloudLogin();
 		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		typeof(PlayerProfile).GetField("achievementsLevelsBitFlags", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0ul);
 		PlayerProfile.unlockedDifficultyLevel = 3;
 
 		// Not logged in: nothing is reported.
@@ -120,20 +134,15 @@ public class ScreensTests
 		Assert.Equal(0, PlayerProfile.findFirstNotSubmittedLevelAchievements());
 
 		PlayerProfile.loginToCloudSuccessful = true;
-		PlayGamesPlatform.Activate();
+		SynchronizationCanvas.setupSaveGameSupport();
 		AchievementsMenagement.setPossibleNewAchievement();
 
 		Assert.Equal(-1, PlayerProfile.findFirstNotSubmittedLevelAchievements());
-		Assert.Equal(3, PlayGamesPlatform.Instance.achievements.Count - countMusicAchievements());
-	}
-
-	static int countMusicAchievements()
-	{
-		int count = 0;
+		int levelReports = 0;
 		foreach (string id in PlayGamesPlatform.Instance.achievements.Keys)
-			if (id.Contains("MUSIC"))
-				count++;
-		return count;
+			if (id.Contains("LEVEL"))
+				levelReports++;
+		Assert.Equal(3, levelReports);
 	}
 
 	[Fact]

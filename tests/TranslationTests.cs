@@ -12,22 +12,37 @@ public class TranslationTests
 		return path;
 	}
 
-	[Fact]
-	public void ProfileSavedWithOneLanguageRestoresIt()
+	static T component<T>() where T : Component
+	{
+		return (T)GameScene.components[typeof(T)];
+	}
+
+	// The game started as the program starts it, at the main menu.
+	static void startGameUpToMainMenu()
 	{
 		EngineHost.Reset();
 		EngineHost.persistentDataPath = freshDataPath();
-		Translation.initAllTranslations();
-		PlayerProfile.initCypher();
+		PlayerProfile.loginToCloudSuccessful = false;
+		GameScene.loadLoaderScene();
+		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
+			EngineHost.RunFrame();
+		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
+	}
 
-		Translation.current = GermanTranslation.translation;
-		PlayerProfile.createProfileSaveData();
-		Assert.True(PlayerProfile.saveCreatedPlayerProfileDataLocally());
+	[Fact]
+	public void LanguageChosenOnTheLanguageScreenIsKeptInTheProfile()
+	{
+		startGameUpToMainMenu();
+		component<MainMenuCanvas>().on_MainMenuLanguageButton_Click();
+		int german = System.Array.IndexOf(Translation.allTranslations, GermanTranslation.translation);
+		component<LanguageChoiseCanvas>().on_LanguageButton_Click(german);
+		Assert.Equal("German - Deutsch", Translation.getCurrentLanguageCaption());
+		component<LanguageChoiseCanvas>().on_BackToPrevCanvasButton_Click();
 
 		Translation.current = EnglishTranslation.translation;
 		Assert.True(PlayerProfile.loadAndApplyLocalPlayerProfile());
 		Assert.Same(GermanTranslation.translation, Translation.current);
-		Assert.Equal("German - Deutsch", Translation.getCurrentLanguageCaption());
 	}
 
 	[Fact]

@@ -21,22 +21,55 @@ public class TypesTests
 		File.WriteAllBytes(path, bytes);
 	}
 
-	[Fact]
-	public void ProfileWithChangedBytesIsRefusedAndUnchangedOneAccepted()
+	static T component<T>() where T : Component
+	{
+		return (T)GameScene.components[typeof(T)];
+	}
+
+	// The game started as the program starts it; a new game of level 1, left with the pause
+	// pseudo button, which saves the profile and the game.
+	static void playNewGameAndPause()
 	{
 		EngineHost.Reset();
 		EngineHost.persistentDataPath = freshDataPath();
-		Translation.initAllTranslations();
-		PlayerProfile.initCypher();
+		PlayerProfile.loginToCloudSuccessful = false;
+		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
+		MeshSamples.initStarted = MeshSamples.initFinished = false;
+		GameScene.loadLoaderScene();
+		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
+			EngineHost.RunFrame();
+		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		MainMenuCanvas.continueSavedGameAllowed = false;
+		component<MainMenuCanvas>().on_NewGameButton_Click();
+		component<SetupNewGameCanvas>().on_DifficultyLevelButton_Click(1);
+		EngineHost.RunFrames(5);
+		Assert.Equal(GameCanvas.ui, TopLevelLogic.currentCanvas);
+		CycleDeletionGame.pseudoButtonPressed(PseudoButtonEnum.Pause);
+		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
+	}
 
-		PlayerProfile.bestGameScore = 4321;
-		PlayerProfile.createProfileSaveData();
-		Assert.True(PlayerProfile.saveCreatedPlayerProfileDataLocally());
+	static int pieceCount()
+	{
+		return CycleDeletionPuzzleGrid.createSaveGameGridData().Count;
+	}
 
-		PlayerProfile.bestGameScore = 0;
+	[Fact]
+	public void SavedGameAndProfileWithChangedBytesAreRefusedAndUnchangedOnesAccepted()
+	{
+		playNewGameAndPause();
+		int savedPieces = pieceCount();
+		ulong savedScore = PlayerProfile.bestGameScore;
+		Assert.True(savedPieces > 0);
+
+		CycleDeletionPuzzleGrid.clear();
+		Assert.True(CycleDeletionGame.loadGame());
+		Assert.Equal(savedPieces, pieceCount());
+		PlayerProfile.bestGameScore = savedScore + 1;
 		Assert.True(PlayerProfile.loadAndApplyLocalPlayerProfile());
-		Assert.Equal(4321UL, PlayerProfile.bestGameScore);
+		Assert.Equal(savedScore, PlayerProfile.bestGameScore);
 
+		changeSavedByte(CycleDeletionGame.getSaveGameFileNameWithExtension(), 5);
+		Assert.False(CycleDeletionGame.loadGame());
 		changeSavedByte(PlayerProfile.getProfileFileNameWithExtension(), 20);
 		Assert.False(PlayerProfile.loadAndApplyLocalPlayerProfile());
 	}
