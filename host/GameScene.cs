@@ -5,11 +5,19 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
 public static class GameScene
 {
 	/// <summary>The scene's component of each class, for the commands that call into it.</summary>
 	public static readonly Dictionary<Type, Component> components = new Dictionary<Type, Component>();
+
+	/// <summary>The scene's scroll bars, slider, toggle and input field, by the handler (Class.method) their value change calls.</summary>
+	public static readonly Dictionary<string, Selectable> valueControls = new Dictionary<string, Selectable>();
+
+	/// <summary>The button whose click calls a handler (Class.method, and its argument after a space), by that handler.</summary>
+	public static readonly Dictionary<string, string> buttons = new Dictionary<string, string>();
 
 	/// <summary>Each canvas class on its canvas object, in the order the screens are listed.</summary>
 	public static readonly KeyValuePair<string, Type>[] canvases =
@@ -74,6 +82,10 @@ public static class GameScene
 	public static void loadLoaderScene()
 	{
 		components.Clear();
+		valueControls.Clear();
+		buttons.Clear();
+		for (int level = 1; level <= 49; level++)
+			buttons["SetupNewGameCanvas.on_DifficultyLevelButton_Click " + level] = "Difficulty Level " + level + " Button";
 		EngineHost.levelLoader = loadLevel;
 		add(new GameObject("Game Loader"), typeof(GameLoaderScript));
 	}
@@ -116,6 +128,20 @@ public static class GameScene
 		mainMenu.giftizSpriteBadge = blankSprite("Giftiz Badge");
 		mainMenu.giftizSpriteWarning = blankSprite("Giftiz Warning");
 
+		// As the editor wired them: a value change calls the canvas's handler. The lists start at
+		// the top (scroll bar value 1).
+		scrollbar("Gallery List Scrollbar", typeof(GalleryCanvas), "on_GalleryImageScrollbar_ValueChanged");
+		scrollbar("Video List Scrollbar", typeof(VideoGalleryCanvas), "on_VideoListScrollbar_ValueChanged");
+		scrollbar("Music Track List Scrollbar", typeof(MusicCanvas), "on_MusicTrackListScrollbar_ValueChanged");
+		scrollbar("Language List Scrollbar", typeof(LanguageChoiseCanvas), "on_LanguageListScrollbar_ValueChanged");
+		var music = (MusicCanvas)components[typeof(MusicCanvas)];
+		valueControl<Slider>("Music Volume Slider", "MusicCanvas.on_MusicVolumeSlider_ValueChanged")
+			.onValueChanged.AddListener(music.on_MusicVolumeSlider_ValueChanged);
+		valueControl<Toggle>("Shuffle Music Tracks Toggle", "MusicCanvas.on_ShuffleTracksToggle_ValueChanged")
+			.onValueChanged.AddListener(music.on_ShuffleTracksToggle_ValueChanged);
+		// The Twitter PIN screen's field, which the player types into.
+		valueControl<InputField>("Twitter PIN Input Field", "InputField.set_text");
+
 		// MaterialGenerator copies this sample's material for every tube material.
 		new GameObject("StraitTube02").AddComponent<MeshRenderer>().sharedMaterial = blankMaterial("Tube");
 
@@ -133,6 +159,27 @@ public static class GameScene
 			button.AddComponent<MeshCollider>();
 			((PseudoButton)add(button, typeof(PseudoButton))).value = pseudoButtons[i].Value;
 		}
+
+		// The interaction blocker lies over the grid and the pseudo buttons: while the game shows it
+		// (animations, the level complete screen), the mouse reaches nothing under it.
+		var blocker = new GameObject("Interaction Blocker X").AddComponent<BoxCollider>();
+		blocker.center = new Vector3(9f, 5f, 5f);
+		blocker.size = new Vector3(20f, 1f, 12f);
+	}
+
+	static void scrollbar(string name, Type canvasClass, string handler)
+	{
+		Scrollbar bar = valueControl<Scrollbar>(name, canvasClass.Name + "." + handler);
+		bar.value = 1f;
+		bar.onValueChanged.AddListener((UnityAction<float>)Delegate.CreateDelegate(
+			typeof(UnityAction<float>), components[canvasClass], handler));
+	}
+
+	static T valueControl<T>(string name, string handler) where T : Selectable
+	{
+		T control = new GameObject(name).AddComponent<T>();
+		valueControls[handler] = control;
+		return control;
 	}
 
 	static Component add(GameObject gameObject, Type type)

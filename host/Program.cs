@@ -1,7 +1,9 @@
 // The start: plays the engine's part and no more. It loads the loader scene, then reads commands
 // from standard input, one a line, until the input ends:
 //   frames N                  run N frames
-//   click Component.method [arg]   call that public method (what a UI button's listener does), then a frame
+//   click Component.method [arg]   call that public method (what a UI button's listener does), then a frame;
+//                             for a scroll bar's, slider's or toggle's handler, that control takes the value;
+//                             `click InputField.set_text 1234567` types into the Twitter PIN field
 //   press Object Name         mouse down and up on that scene object (the pseudo buttons)
 //   tap X Y, drag X0 Y0 X1 Y1 the mouse on grid cells
 //   key Escape                that key is down in the next frame, which runs
@@ -21,6 +23,8 @@ public static class Program
 
 	public static void Main()
 	{
+		// The screens' texts in every language, also where LANG names a locale the machine lacks.
+		Console.OutputEncoding = new System.Text.UTF8Encoding(false);
 		GameScene.loadLoaderScene();
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -74,6 +78,37 @@ public static class Program
 
 	static void click(string target, string argument)
 	{
+		Selectable control;
+		if (argument != null && GameScene.valueControls.TryGetValue(target, out control))
+		{
+			// A scroll bar, slider, toggle or input field takes the value, and its change calls the handler.
+			try
+			{
+				if (control is Toggle)
+					((Toggle)control).isOn = bool.Parse(argument);
+				else if (control is Slider)
+					((Slider)control).value = float.Parse(argument, CultureInfo.InvariantCulture);
+				else if (control is InputField)
+					((InputField)control).text = argument;
+				else
+					((Scrollbar)control).value = float.Parse(argument, CultureInfo.InvariantCulture);
+			}
+			catch (Exception e) when (!(e is FormatException))
+			{
+				Debug.LogException(e);
+			}
+			runFrames(1);
+			return;
+		}
+
+		string buttonName;
+		if (GameScene.buttons.TryGetValue(target + (argument == null ? "" : " " + argument), out buttonName)
+			&& !GameObject.Find(buttonName).GetComponent<Button>().interactable)
+		{
+			Console.WriteLine(buttonName + " is not interactable now");
+			return;
+		}
+
 		int dot = target.LastIndexOf('.');
 		Type type = typeof(TopLevelLogic).Assembly.GetType(target.Substring(0, Math.Max(dot, 0)));
 		string methodName = target.Substring(dot + 1);
@@ -128,7 +163,7 @@ public static class Program
 	static void press(string name)
 	{
 		GameObject target = GameObject.Find(name);
-		if (!takesMouse(target))
+		if (!takesMouse(target) || EngineHost.PickObjectAt(Camera.main.WorldToScreenPoint(target.transform.position)) != target)
 		{
 			Console.WriteLine(name + " takes no mouse press now");
 			return;

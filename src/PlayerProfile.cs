@@ -789,10 +789,8 @@ public class PlayerProfile
 
     public static void clearTwitterAccessToken()
     {
-        twitterAccessTokenResponse.UserId = string.Empty;
-        twitterAccessTokenResponse.ScreenName = string.Empty;
-        twitterAccessTokenResponse.Token = string.Empty;
-        twitterAccessTokenResponse.TokenSecret = string.Empty;
+        // A fresh profile holds no token yet; saving writes an empty one either way.
+        twitterAccessTokenResponse = null;
     }
 
     public static void showLeaderBoardIfLoggedIn()

@@ -430,6 +430,7 @@ public class SynchronizationCanvas : MonoBehaviour {
         сloudDataSaveResult = CloudDataSaveResult.Error;
         log(Translation.current.errorDuringCloudDataSaving());
         TopLevelLogic.setActiveCanvas(FailedToSaveDataToCloudCanvas.prevCanvas);
+        onSynchronizationFinished();
     }
 
     static void ignoreSaveProfileAndGameToCloudInGame() {

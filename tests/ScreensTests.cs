@@ -55,6 +55,8 @@ public class ScreensTests : IDisposable
 
 		Assert.True(PlayerProfile.loginToCloudSuccessful);
 		Assert.Equal(SynchronizationCanvas.ui, TopLevelLogic.currentCanvas);
+		// The saved games answer a frame after each request.
+		EngineHost.RunFrames(10);
 		// No profile in the cloud yet: the local one is uploaded and the synchronization succeeds.
 		Assert.Equal(Translation.current.synchronizationSuccessful(), SynchronizationCanvas.synchronizationResultText.text);
 		component<SynchronizationCanvas>().on_SynchronizationOkButton_Click();

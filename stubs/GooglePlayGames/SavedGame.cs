@@ -2,8 +2,10 @@
 // GooglePlayGames.BasicApi.SavedGame), written from its callers SynchronizationCanvas,
 // PlayerProfile and CycleDeletionGame. Each slot's bytes are a file of the slot's name in a
 // folder under Application.persistentDataPath; a request answers Success, or InternalError when
-// the folder or file can't be read or written. Callbacks are answered at once.
+// the folder or file can't be read or written. As from the service, each callback comes in the
+// next frame, after the call has returned (the callers change screens before the answer).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -69,10 +71,10 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			catch (Exception e)
 			{
 				Debug.Log("Saved games: can't list " + folder + ": " + e.Message);
-				callback(SavedGameRequestStatus.InternalError, new List<ISavedGameMetadata>());
+				NextFrame.run(() => callback(SavedGameRequestStatus.InternalError, new List<ISavedGameMetadata>()));
 				return;
 			}
-			callback(SavedGameRequestStatus.Success, list);
+			NextFrame.run(() => callback(SavedGameRequestStatus.Success, list));
 		}
 
 		public void OpenWithAutomaticConflictResolution(string filename, DataSource source,
@@ -82,10 +84,10 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			if (string.IsNullOrEmpty(filename) || filename != Path.GetFileName(filename)
 				|| filename.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
 			{
-				callback(SavedGameRequestStatus.InternalError, null);
+				NextFrame.run(() => callback(SavedGameRequestStatus.InternalError, null));
 				return;
 			}
-			callback(SavedGameRequestStatus.Success, new Metadata { Filename = filename });
+			NextFrame.run(() => callback(SavedGameRequestStatus.Success, new Metadata { Filename = filename }));
 		}
 
 		public void ReadBinaryData(ISavedGameMetadata metadata,
@@ -99,10 +101,10 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			catch (Exception e)
 			{
 				Debug.Log("Saved games: can't read " + metadata.Filename + ": " + e.Message);
-				completedCallback(SavedGameRequestStatus.InternalError, new byte[0]);
+				NextFrame.run(() => completedCallback(SavedGameRequestStatus.InternalError, new byte[0]));
 				return;
 			}
-			completedCallback(SavedGameRequestStatus.Success, data);
+			NextFrame.run(() => completedCallback(SavedGameRequestStatus.Success, data));
 		}
 
 		public void CommitUpdate(ISavedGameMetadata metadata, SavedGameMetadataUpdate updateForMetadata,
@@ -116,10 +118,29 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			catch (Exception e)
 			{
 				Debug.Log("Saved games: can't write " + metadata.Filename + ": " + e.Message);
-				callback(SavedGameRequestStatus.InternalError, metadata);
+				NextFrame.run(() => callback(SavedGameRequestStatus.InternalError, metadata));
 				return;
 			}
-			callback(SavedGameRequestStatus.Success, metadata);
+			NextFrame.run(() => callback(SavedGameRequestStatus.Success, metadata));
+		}
+	}
+
+	/// <summary>Runs an answer one frame later, as a coroutine on a helper object of its own.</summary>
+	class NextFrame : MonoBehaviour
+	{
+		static NextFrame runner;
+
+		internal static void run(Action answer)
+		{
+			if (runner == null)
+				runner = new GameObject("Play Games Saved Games").AddComponent<NextFrame>();
+			runner.StartCoroutine(afterFrame(answer));
+		}
+
+		static IEnumerator afterFrame(Action answer)
+		{
+			yield return null;
+			answer();
 		}
 	}
 }

@@ -74,8 +74,9 @@ namespace UnityEngine
 					callMessage(b, "Start");
 				}
 			}
-			foreach (MonoBehaviour b in behaviours)
-				if (b.started && b.isActiveAndEnabled) callMessage(b, "Update");
+			// As in the engine, a behaviour enabled during the Update pass gets its first Update next frame.
+			foreach (MonoBehaviour b in behaviours.FindAll(x => x.started && x.isActiveAndEnabled))
+				if (b.isActiveAndEnabled) callMessage(b, "Update");
 
 			foreach (Coroutine co in coroutines.ToArray())
 				if (co.lastStepFrame != Time.frameCount) stepCoroutine(co);

@@ -1,0 +1,51 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class PlayTests
+{
+	static Vector3 cellScreenPoint(int x, int y)
+	{
+		return Camera.main.WorldToScreenPoint(CycleDeletionPuzzleGrid.gridPositionToWorldPosition(x, y));
+	}
+
+	static void placeAngleTube(int x, int y, int quarterTurns)
+	{
+		var item = new SaveGameGridItem();
+		item.x = (byte)x;
+		item.y = (byte)y;
+		item.angle = (byte)quarterTurns;
+		item.type = (byte)((int)TubeTypes.Angle + ((int)GridObjectTypes.Tube << 3));
+		item.upColor = item.rightColor = (byte)TubeEndColorSet.getUnused();
+		item.downColor = item.leftColor = 0xF2;
+		MeshSamples.createGridObjectFromSaveDataAndPlaceOnTheGrid(item);
+	}
+
+	[Fact]
+	public void whileAClosedCycleIsDeletedTheInteractionBlockerTakesTheMouseOverThePieces()
+	{
+		EngineHost.Reset();
+		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), "PlayTests-" + Path.GetRandomFileName());
+		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
+		MeshSamples.initStarted = MeshSamples.initFinished = false;
+		GameScene.loadLoaderScene();
+		for (int i = 0; i < 300 && !MeshSamples.initFinished; i++)
+			EngineHost.RunFrame();
+		CycleDeletionGame.startNewGameWithDifficultyLevel(0);
+		CycleDeletionPuzzleGrid.clear();
+		placeAngleTube(2, 2, 2);
+		placeAngleTube(3, 2, 1);
+		placeAngleTube(2, 3, 3);
+		placeAngleTube(3, 3, 0);
+		CycleDeletionPuzzleGrid.updatePuzzleStateAfterPlacementChange();
+		Assert.Same(CycleDeletionPuzzleGrid.objectGrid[2, 2].gameObject, EngineHost.PickObjectAt(cellScreenPoint(2, 2)));
+
+		CycleDeletionGame.pseudoButtonPressed(PseudoButtonEnum.OK);
+		EngineHost.RunFrame();
+		Assert.Same(CycleDeletionGame.interactionBlocker, EngineHost.PickObjectAt(cellScreenPoint(2, 2)));
+
+		EngineHost.RunFrames(30);
+		Assert.False(CycleDeletionGame.interactionBlocker.activeSelf);
+		Assert.Equal(40UL, PlayerProfile.curGameScore);
+	}
+}
