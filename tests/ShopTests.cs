@@ -95,6 +95,13 @@ public class ShopTests : IDisposable
 		EngineHost.RunFrames(2);
 		// Twitter asks for the PIN shown on its authorisation page.
 		Assert.Equal(TwitterPINInputCanvas.ui, TopLevelLogic.currentCanvas);
+		// A refused PIN, with no token kept yet, leaves the screen open with a message.
+		int messages = BottomNotificationCanvas.getMessageQueueLength();
+		GameObject.Find("Twitter PIN Input Field").GetComponent<InputField>().text = "wrong";
+		component<TwitterPINInputCanvas>().on_submitButton_Click();
+		EngineHost.RunFrames(3);
+		Assert.Equal(TwitterPINInputCanvas.ui, TopLevelLogic.currentCanvas);
+		Assert.Equal(messages + 1, BottomNotificationCanvas.getMessageQueueLength());
 		GameObject.Find("Twitter PIN Input Field").GetComponent<InputField>().text = "1234567";
 		component<TwitterPINInputCanvas>().on_submitButton_Click();
 		EngineHost.RunFrames(3);
