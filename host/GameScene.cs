@@ -162,7 +162,7 @@ public static class GameScene
 
 		// The interaction blocker lies over the grid and the pseudo buttons: while the game shows it
 		// (animations, the level complete screen), the mouse reaches nothing under it.
-		var blocker = new GameObject("Interaction Blocker X").AddComponent<BoxCollider>();
+		var blocker = new GameObject("Interaction Blocker").AddComponent<BoxCollider>();
 		blocker.center = new Vector3(9f, 5f, 5f);
 		blocker.size = new Vector3(20f, 1f, 12f);
 	}

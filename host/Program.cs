@@ -3,8 +3,10 @@
 //   frames N                  run N frames
 //   click Component.method [arg]   call that public method (what a UI button's listener does), then a frame;
 //                             for a scroll bar's, slider's or toggle's handler, that control takes the value;
-//                             `click InputField.set_text 1234567` types into the Twitter PIN field
-//   press Object Name         mouse down and up on that scene object (the pseudo buttons)
+//                             `click InputField.set_text 1234567` types into the Twitter PIN field;
+//                             a difficulty level's button that is not interactable takes no click
+//   press Object Name         mouse down and up on that scene object (the pseudo buttons), unless
+//                             the interaction blocker lies over it
 //   tap X Y, drag X0 Y0 X1 Y1 the mouse on grid cells
 //   key Escape                that key is down in the next frame, which runs
 //   show                      the active canvas and its texts, then the other active canvases

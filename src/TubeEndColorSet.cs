@@ -41,10 +41,6 @@ public struct TubeEndColorSet {
 		return colorSet.colors;
 	}
 
-	public static explicit operator TubeEndColorSet(byte packedColors) {
-		return new TubeEndColorSet(packedColors);
-	}
-
 	public static bool operator ==(TubeEndColorSet a, TubeEndColorSet b) {
 		return a.colors == b.colors;
 	}

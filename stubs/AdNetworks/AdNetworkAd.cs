@@ -45,16 +45,15 @@ namespace AdNetworks
 			onLoaded();
 		}
 
-		/// <summary>Shows the loaded ad, which closes at once; false when none is loaded.</summary>
-		public bool show(Action onClosed)
+		/// <summary>Shows the loaded ad, which closes at once; nothing when none is loaded.</summary>
+		public void show(Action onClosed)
 		{
 			if (!loaded)
-				return false;
+				return;
 			loaded = false;
 			shownAds.Add(network + " " + kind);
 			Debug.Log(network + ": " + kind + " shown and closed");
 			onClosed();
-			return true;
 		}
 	}
 }

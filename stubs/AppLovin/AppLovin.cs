@@ -44,25 +44,21 @@ public static class AppLovin
 
 	public static void ShowInterstitial()
 	{
-		if (!interstitialLoaded)
-			return;
-		interstitialLoaded = false;
-		Debug.Log("AppLovin: interstitial shown and closed");
-		sendEvent("HIDDENINTER");
+		show(ref interstitialLoaded, "interstitial shown and closed", "HIDDENINTER");
 	}
 
 	public static void ShowRewardedInterstitial()
 	{
-		if (!rewardedLoaded)
-			return;
-		rewardedLoaded = false;
-		Debug.Log("AppLovin: rewarded video played and closed");
-		sendEvent("HIDDENREWARDED");
+		show(ref rewardedLoaded, "rewarded video played and closed", "HIDDENREWARDED");
 	}
 
-	static void sendEvent(string ev)
+	static void show(ref bool loaded, string what, string closedEvent)
 	{
+		if (!loaded)
+			return;
+		loaded = false;
+		Debug.Log("AppLovin: " + what);
 		if (listenerName != null)
-			GameObject.Find(listenerName).SendMessage("onAppLovinEventReceived", ev);
+			GameObject.Find(listenerName).SendMessage("onAppLovinEventReceived", closedEvent);
 	}
 }

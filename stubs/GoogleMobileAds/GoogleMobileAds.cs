@@ -65,13 +65,12 @@ namespace GoogleMobileAds.Api
 		public string Message { get; set; }
 	}
 
-	public class BannerView
+	/// <summary>What a banner and an interstitial share: the events, loading and destroying.</summary>
+	public abstract class Ad
 	{
-		readonly string adUnitId;
-		readonly AdSize size;
-		readonly AdPosition position;
-		bool loaded;
-		bool destroyed;
+		readonly string description;
+		protected bool loaded;
+		protected bool destroyed;
 
 		public event EventHandler<EventArgs> OnAdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -79,11 +78,9 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<EventArgs> OnAdClosed;
 		public event EventHandler<EventArgs> OnAdLeavingApplication;
 
-		public BannerView(string adUnitId, AdSize size, AdPosition position)
+		protected Ad(string description)
 		{
-			this.adUnitId = adUnitId;
-			this.size = size;
-			this.position = position;
+			this.description = description;
 		}
 
 		public void LoadAd(AdRequest request)
@@ -91,9 +88,34 @@ namespace GoogleMobileAds.Api
 			if (destroyed)
 				return;
 			loaded = true;
-			Debug.Log("AdMob: banner " + adUnitId + " " + size + " loaded for " + request);
+			Debug.Log("AdMob: " + description + " loaded for " + request);
 			if (OnAdLoaded != null)
 				OnAdLoaded(this, EventArgs.Empty);
+		}
+
+		/// <summary>Shown and closed at once.</summary>
+		protected void showAndClose()
+		{
+			Debug.Log("AdMob: " + description + " shown and closed");
+			if (OnAdOpening != null)
+				OnAdOpening(this, EventArgs.Empty);
+			if (OnAdClosed != null)
+				OnAdClosed(this, EventArgs.Empty);
+		}
+
+		public void Destroy()
+		{
+			destroyed = true;
+		}
+	}
+
+	public class BannerView : Ad
+	{
+		readonly AdPosition position;
+
+		public BannerView(string adUnitId, AdSize size, AdPosition position) : base("banner " + adUnitId + " " + size)
+		{
+			this.position = position;
 		}
 
 		public void Show()
@@ -107,38 +129,12 @@ namespace GoogleMobileAds.Api
 			if (loaded && !destroyed)
 				Debug.Log("AdMob: banner hidden");
 		}
-
-		public void Destroy()
-		{
-			destroyed = true;
-		}
 	}
 
-	public class InterstitialAd
+	public class InterstitialAd : Ad
 	{
-		readonly string adUnitId;
-		bool loaded;
-		bool destroyed;
-
-		public event EventHandler<EventArgs> OnAdLoaded;
-		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-		public event EventHandler<EventArgs> OnAdOpening;
-		public event EventHandler<EventArgs> OnAdClosed;
-		public event EventHandler<EventArgs> OnAdLeavingApplication;
-
-		public InterstitialAd(string adUnitId)
+		public InterstitialAd(string adUnitId) : base("interstitial " + adUnitId)
 		{
-			this.adUnitId = adUnitId;
-		}
-
-		public void LoadAd(AdRequest request)
-		{
-			if (destroyed)
-				return;
-			loaded = true;
-			Debug.Log("AdMob: interstitial " + adUnitId + " loaded for " + request);
-			if (OnAdLoaded != null)
-				OnAdLoaded(this, EventArgs.Empty);
 		}
 
 		public bool IsLoaded()
@@ -151,16 +147,7 @@ namespace GoogleMobileAds.Api
 			if (!IsLoaded())
 				return;
 			loaded = false;
-			Debug.Log("AdMob: interstitial " + adUnitId + " shown and closed");
-			if (OnAdOpening != null)
-				OnAdOpening(this, EventArgs.Empty);
-			if (OnAdClosed != null)
-				OnAdClosed(this, EventArgs.Empty);
-		}
-
-		public void Destroy()
-		{
-			destroyed = true;
+			showAndClose();
 		}
 	}
 }

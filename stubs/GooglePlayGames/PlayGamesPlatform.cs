@@ -82,12 +82,6 @@ namespace GooglePlayGames
 			get { return user; }
 		}
 
-		public void Authenticate(ILocalUser user, Action<bool> callback)
-		{
-			((PlayGamesLocalUser)user).signIn();
-			callback(true);
-		}
-
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
 			long best;
@@ -121,35 +115,13 @@ namespace GooglePlayGames
 		}
 	}
 
-	/// <summary>The player on this device; signing in always succeeds.</summary>
+	/// <summary>The player on this device (the machine's user); signing in always succeeds.</summary>
 	class PlayGamesLocalUser : ILocalUser
 	{
-		bool signedIn;
-
-		internal void signIn()
-		{
-			signedIn = true;
-			Debug.Log("Play Games: signed in as " + userName);
-		}
-
 		public void Authenticate(Action<bool> callback)
 		{
-			PlayGamesPlatform.Instance.Authenticate(this, callback);
-		}
-
-		public bool authenticated
-		{
-			get { return signedIn; }
-		}
-
-		public string userName
-		{
-			get { return Environment.UserName; }
-		}
-
-		public string id
-		{
-			get { return "local"; }
+			Debug.Log("Play Games: signed in as " + Environment.UserName);
+			callback(true);
 		}
 	}
 }

@@ -81,12 +81,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			ConflictResolutionStrategy resolutionStrategy,
 			Action<SavedGameRequestStatus, ISavedGameMetadata> callback)
 		{
-			if (string.IsNullOrEmpty(filename) || filename != Path.GetFileName(filename)
-				|| filename.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
-			{
-				NextFrame.run(() => callback(SavedGameRequestStatus.InternalError, null));
-				return;
-			}
 			NextFrame.run(() => callback(SavedGameRequestStatus.Success, new Metadata { Filename = filename }));
 		}
 

@@ -23,19 +23,13 @@ public class TextureScale
 				int x0 = (int)sx;
 				int x1 = Math.Min(x0 + 1, width - 1);
 				float fx = sx - x0;
-				Color bottom = lerp(source[y0 * width + x0], source[y0 * width + x1], fx);
-				Color top = lerp(source[y1 * width + x0], source[y1 * width + x1], fx);
-				result[y * newWidth + x] = lerp(bottom, top, fy);
+				Color bottom = Color.Lerp(source[y0 * width + x0], source[y0 * width + x1], fx);
+				Color top = Color.Lerp(source[y1 * width + x0], source[y1 * width + x1], fx);
+				result[y * newWidth + x] = Color.Lerp(bottom, top, fy);
 			}
 		}
 		tex.Resize(newWidth, newHeight);
 		tex.SetPixels(result);
 		tex.Apply();
-	}
-
-	static Color lerp(Color a, Color b, float t)
-	{
-		return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t,
-			a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 	}
 }

@@ -13,7 +13,6 @@ namespace Twitter
 	public class RequestTokenResponse
 	{
 		public string Token { get; set; }
-		public string TokenSecret { get; set; }
 	}
 
 	public class AccessTokenResponse
@@ -41,7 +40,7 @@ namespace Twitter
 			RequestTokenCallback callback)
 		{
 			yield return null;
-			var response = new RequestTokenResponse { Token = newToken(), TokenSecret = newToken() };
+			var response = new RequestTokenResponse { Token = newToken() };
 			issuedRequestTokens.Add(response.Token);
 			Debug.Log("Twitter: request token " + response.Token + " for consumer " + consumerKey);
 			callback(true, response);

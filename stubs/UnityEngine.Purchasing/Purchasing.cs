@@ -1,7 +1,6 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing), written from its callers InAppPurchaseSupport
 // and EarnCreditsCanvas. The store initialises at once with the products the game adds and lists
-// them. Every purchase fails as unpaid (PaymentDeclined) unless a test sets
-// UnityPurchasing.testPayNextPurchase, which pays for the next purchase only.
+// them. Every purchase fails as unpaid (PaymentDeclined).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -16,9 +15,7 @@ namespace UnityEngine.Purchasing
 
 	public enum PurchaseProcessingResult { Complete }
 
-	public interface IPurchasingModule { }
-
-	public class StandardPurchasingModule : IPurchasingModule
+	public class StandardPurchasingModule
 	{
 		public static StandardPurchasingModule Instance()
 		{
@@ -26,38 +23,34 @@ namespace UnityEngine.Purchasing
 		}
 	}
 
-	public interface IStoreConfiguration { }
-
-	public interface IGooglePlayConfiguration : IStoreConfiguration
+	public interface IGooglePlayConfiguration
 	{
 		void SetPublicKey(string key);
 	}
 
-	public interface IStoreExtension { }
-
-	public interface IAppleExtensions : IStoreExtension
+	public interface IAppleExtensions
 	{
 		void RestoreTransactions(Action<bool> callback);
 	}
 
 	public interface IExtensionProvider
 	{
-		T GetExtension<T>() where T : IStoreExtension;
+		T GetExtension<T>();
 	}
 
 	public class ConfigurationBuilder
 	{
 		internal readonly List<Product> products = new List<Product>();
-		internal string publicKey;
 
-		public static ConfigurationBuilder Instance(IPurchasingModule module)
+		public static ConfigurationBuilder Instance(StandardPurchasingModule module)
 		{
 			return new ConfigurationBuilder();
 		}
 
-		public T Configure<T>() where T : IStoreConfiguration
+		/// <summary>The key is only for checking receipts, and no purchase is paid here.</summary>
+		public T Configure<T>()
 		{
-			return (T)(object)new StoreConfiguration(this);
+			return (T)(object)new StoreConfiguration();
 		}
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
@@ -68,16 +61,8 @@ namespace UnityEngine.Purchasing
 
 		class StoreConfiguration : IGooglePlayConfiguration
 		{
-			readonly ConfigurationBuilder builder;
-
-			public StoreConfiguration(ConfigurationBuilder builder)
-			{
-				this.builder = builder;
-			}
-
 			public void SetPublicKey(string key)
 			{
-				builder.publicKey = key;
 			}
 		}
 	}
@@ -116,12 +101,6 @@ namespace UnityEngine.Purchasing
 
 	public class PurchaseEventArgs
 	{
-		internal readonly Product product;
-
-		internal PurchaseEventArgs(Product product)
-		{
-			this.product = product;
-		}
 	}
 
 	public interface IStoreListener
@@ -140,9 +119,6 @@ namespace UnityEngine.Purchasing
 
 	public static class UnityPurchasing
 	{
-		/// <summary>Set only by tests: the next purchase is paid; it is cleared when used.</summary>
-		public static bool testPayNextPurchase;
-
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
 			var store = new Store(listener, builder.products);
@@ -171,20 +147,11 @@ namespace UnityEngine.Purchasing
 
 			public void InitiatePurchase(Product product)
 			{
-				if (testPayNextPurchase)
-				{
-					testPayNextPurchase = false;
-					Debug.Log("Store: " + product.id + " paid");
-					listener.ProcessPurchase(new PurchaseEventArgs(product));
-				}
-				else
-				{
-					Debug.Log("Store: " + product.id + " not paid");
-					listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
-				}
+				Debug.Log("Store: " + product.id + " not paid");
+				listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
 			}
 
-			public T GetExtension<T>() where T : IStoreExtension
+			public T GetExtension<T>()
 			{
 				return (T)(object)this;
 			}

@@ -10,15 +10,13 @@ namespace UnityEngine
 	public static class Time
 	{
 		const float frameSeconds = 1f / 30f;
-		static double now, unscaledTime;
+		static double now;
 		static int frames;
 
 		public static float timeScale = 1f;
 
 		public static float deltaTime { get { return frameSeconds * timeScale; } }
 		public static float unscaledDeltaTime { get { return frameSeconds; } }
-		public static float time { get { return (float)now; } }
-		public static float realtimeSinceStartup { get { return (float)unscaledTime; } }
 		public static int frameCount { get { return frames; } }
 
 		internal static double timeAsDouble { get { return now; } }
@@ -27,60 +25,37 @@ namespace UnityEngine
 		{
 			frames++;
 			now += deltaTime;
-			unscaledTime += frameSeconds;
 		}
 
 		internal static void reset()
 		{
 			now = 0;
-			unscaledTime = 0;
 			frames = 0;
 			timeScale = 1f;
 		}
 	}
 
-	public enum KeyCode
-	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow = 273, DownArrow, RightArrow, LeftArrow, Menu = 319,
-		Mouse0 = 323, Mouse1, Mouse2
-	}
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input
 	{
 		internal static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
 		static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		internal static readonly bool[] buttonsHeld = new bool[3];
-		static readonly bool[] buttonsLastFrame = new bool[3];
-		static readonly bool[] buttonsThisFrame = new bool[3];
 
 		public static Vector3 mousePosition { get; internal set; }
 
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
-
-		public static bool GetMouseButton(int button) { return buttonsThisFrame[button]; }
-		public static bool GetMouseButtonDown(int button) { return buttonsThisFrame[button] && !buttonsLastFrame[button]; }
-		public static bool GetMouseButtonUp(int button) { return !buttonsThisFrame[button] && buttonsLastFrame[button]; }
 
 		internal static void beginFrame()
 		{
 			keysDown = new HashSet<KeyCode>(pendingKeys);
 			pendingKeys.Clear();
-			for (int i = 0; i < 3; i++)
-			{
-				buttonsLastFrame[i] = buttonsThisFrame[i];
-				buttonsThisFrame[i] = buttonsHeld[i];
-			}
 		}
 
 		internal static void reset()
 		{
 			pendingKeys.Clear();
 			keysDown.Clear();
-			for (int i = 0; i < 3; i++) buttonsHeld[i] = buttonsLastFrame[i] = buttonsThisFrame[i] = false;
 			mousePosition = Vector3.zero;
 		}
 	}
@@ -107,21 +82,19 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
-		Android = 11, LinuxPlayer = 13
+		OSXPlayer = 1, IPhonePlayer = 8, Android = 11
 	}
 
 	public enum SystemLanguage
 	{
 		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch,
-		English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic,
+		English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic,
 		Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese,
 		Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-		Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
-		Hungarian = Hugarian
+		Ukrainian, Vietnamese
 	}
 
-	public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+	public enum LogType { Error = 0, Log = 3, Exception = 4 }
 
 	public static class Application
 	{
@@ -215,23 +188,12 @@ namespace UnityEngine
 			Application.log(text, "", LogType.Log);
 		}
 
-		public static void Log(object message, Object context) { Log(message); }
-
-		public static void LogWarning(object message)
-		{
-			string text = message == null ? "Null" : message.ToString();
-			Console.Error.WriteLine("Warning: " + text);
-			Application.log(text, new System.Diagnostics.StackTrace(1, true).ToString(), LogType.Warning);
-		}
-
 		public static void LogError(object message)
 		{
 			string text = message == null ? "Null" : message.ToString();
 			Console.Error.WriteLine("Error: " + text);
 			Application.log(text, new System.Diagnostics.StackTrace(1, true).ToString(), LogType.Error);
 		}
-
-		public static void LogError(object message, Object context) { LogError(message); }
 
 		public static void LogException(Exception exception)
 		{
@@ -243,28 +205,13 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random rng = new System.Random();
-		static int seedValue;
-
-		public static int seed
-		{
-			get { return seedValue; }
-			set { InitState(value); }
-		}
-
-		public static void InitState(int seed)
-		{
-			seedValue = seed;
-			rng = new System.Random(seed);
-		}
+		static readonly System.Random rng = new System.Random();
 
 		/// <summary>min inclusive, max exclusive (min if max is not above it).</summary>
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 
 		/// <summary>min and max inclusive.</summary>
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-
-		public static float value { get { return (float)rng.NextDouble(); } }
 
 		public static Vector3 insideUnitSphere
 		{

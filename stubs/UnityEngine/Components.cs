@@ -1,5 +1,5 @@
 // Stands in for the Unity engine's built-in components: renderers, colliders, Light,
-// ParticleSystem, AudioSource, Camera and Canvas. They keep the values set and draw or sound
+// ParticleSystem, AudioSource and Camera. They keep the values set and draw or sound
 // nothing; an AudioSource plays for its clip's length in frame time.
 using System.Collections.Generic;
 
@@ -9,7 +9,6 @@ namespace UnityEngine
 	{
 		Material[] shared = new Material[0];
 		bool ownMaterials;
-		public bool enabled = true;
 
 		public Material sharedMaterial
 		{
@@ -69,21 +68,11 @@ namespace UnityEngine
 
 	public class MeshRenderer : Renderer { }
 
-	public class MeshFilter : Component
-	{
-		public Mesh sharedMesh;
-		public Mesh mesh
-		{
-			get { return sharedMesh; }
-			set { sharedMesh = value; }
-		}
-	}
-
 	public class Collider : Component
 	{
 		public bool enabled = true;
 
-		/// <summary>World bounds (rotation left out): a unit box, or the mesh's bounds, scaled and moved with the object.</summary>
+		/// <summary>World bounds (rotation left out): a unit box scaled and moved with the object.</summary>
 		public virtual Bounds bounds
 		{
 			get { return worldBounds(new Bounds(Vector3.zero, Vector3.one)); }
@@ -97,15 +86,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshCollider : Collider
-	{
-		public Mesh sharedMesh;
-
-		public override Bounds bounds
-		{
-			get { return worldBounds(sharedMesh != null ? sharedMesh.bounds : new Bounds(Vector3.zero, Vector3.one)); }
-		}
-	}
+	public class MeshCollider : Collider { }
 
 	public class BoxCollider : Collider
 	{
@@ -118,21 +99,12 @@ namespace UnityEngine
 	public class Light : Behaviour
 	{
 		public float intensity = 1f;
-		public float range = 10f;
-		public Color color = Color.white;
 	}
 
 	public class ParticleSystem : Component
 	{
 		public float duration = 5f;
-		public float startLifetime = 5f;
 		public bool loop = true;
-		public bool isPlaying { get; private set; }
-
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void Clear() { }
 	}
 
 	public class AudioSource : Behaviour
@@ -141,7 +113,6 @@ namespace UnityEngine
 
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool mute;
 		public bool loop;
 		public float time;
 		public bool isPlaying { get; private set; }
@@ -161,19 +132,6 @@ namespace UnityEngine
 			playing.Remove(this);
 		}
 
-		public void Pause()
-		{
-			isPlaying = false;
-			playing.Remove(this);
-		}
-
-		public void UnPause()
-		{
-			if (clip == null) return;
-			isPlaying = true;
-			if (!playing.Contains(this)) playing.Add(this);
-		}
-
 		/// <summary>Moves each playing source on by a frame; a clip ends (or loops) when its length has passed.</summary>
 		internal static void advanceAll(float seconds)
 		{
@@ -188,14 +146,11 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Orthographic by default, looking straight down at the grid: world x to the right, world z up the screen.</summary>
+	/// <summary>Orthographic, looking straight down at the grid: world x to the right, world z up the screen.</summary>
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 6f;
-		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public Rect rect = new Rect(0, 0, 1, 1);
 
 		/// <summary>The first enabled camera of the scene; a default one is made when there is none.</summary>
@@ -224,22 +179,15 @@ namespace UnityEngine
 
 		public float aspect { get { Rect r = pixelRect; return r.width / r.height; } }
 
-		/// <summary>The ray from the near plane through the screen point (orthographic: straight along the view).</summary>
+		/// <summary>The ray from the near plane through the screen point, straight along the view.</summary>
 		public Ray ScreenPointToRay(Vector3 screenPoint)
 		{
 			Rect r = pixelRect;
 			float u = (screenPoint.x - r.x) / r.width * 2f - 1f;
 			float v = (screenPoint.y - r.y) / r.height * 2f - 1f;
 			Quaternion rot = transform.rotation;
-			Vector3 forward = rot * Vector3.forward;
-			if (orthographic)
-			{
-				var local = new Vector3(u * orthographicSize * aspect, v * orthographicSize, nearClipPlane);
-				return new Ray(transform.position + rot * local, forward);
-			}
-			float halfH = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-			var dir = new Vector3(u * halfH * aspect, v * halfH, 1f);
-			return new Ray(transform.position + rot * (dir * nearClipPlane), rot * dir);
+			var local = new Vector3(u * orthographicSize * aspect, v * orthographicSize, nearClipPlane);
+			return new Ray(transform.position + rot * local, rot * Vector3.forward);
 		}
 
 		/// <summary>Screen pixels of a world point; z is its distance in front of the camera.</summary>
@@ -247,27 +195,9 @@ namespace UnityEngine
 		{
 			Rect r = pixelRect;
 			Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-			float u, v;
-			if (orthographic)
-			{
-				u = local.x / (orthographicSize * aspect);
-				v = local.y / orthographicSize;
-			}
-			else
-			{
-				float halfH = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-				u = local.x / (local.z * halfH * aspect);
-				v = local.y / (local.z * halfH);
-			}
+			float u = local.x / (orthographicSize * aspect);
+			float v = local.y / orthographicSize;
 			return new Vector3(r.x + (u + 1f) * 0.5f * r.width, r.y + (v + 1f) * 0.5f * r.height, local.z);
 		}
-	}
-
-	public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
-
-	public class Canvas : Behaviour
-	{
-		public RenderMode renderMode;
-		public int sortingOrder;
 	}
 }

@@ -111,7 +111,8 @@ namespace UnityEngine
 		/// <summary>Input.GetKeyDown(key) is true in the next frame only.</summary>
 		public static void PressKeyNextFrame(KeyCode key) { Input.pendingKeys.Add(key); }
 
-		public static void SetMouseButton(int button, bool down) { Input.buttonsHeld[button] = down; }
+		/// <summary>Nothing in the game reads the mouse buttons (pieces take OnMouseDown, OnMouseDrag, OnMouseUp), so nothing is kept.</summary>
+		public static void SetMouseButton(int button, bool down) { }
 
 		/// <summary>
 		/// The object whose enabled collider lies under the screen point (seen through Camera.main on the
@@ -289,7 +290,7 @@ namespace UnityEngine
 		static void loadLevel(string name)
 		{
 			foreach (GameObject go in objects.ToArray())
-				if (!go.destroyed && go.transform.parentTransform == null && !go.dontDestroyOnLoad) destroyNow(go);
+				if (!go.destroyed && go.transform.parentTransform == null) destroyNow(go);
 			if (levelLoader != null) levelLoader(name);
 			else Debug.Log("LoadLevel: " + name);
 		}
@@ -346,42 +347,20 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
+		/// <summary>Runs the routine to its next yield (the game's routines yield null: one frame).</summary>
 		internal static void stepCoroutine(Coroutine co)
 		{
 			if (co.done) return;
 			if (co.owner.destroyed) { co.done = true; return; }
-			if (co.waitFor != null && !co.waitFor.done) return;
-			if (Time.timeAsDouble + 1e-6 < co.resumeTime) return;
-			co.waitFor = null;
 			co.lastStepFrame = Time.frameCount;
-			while (true)
+			try
 			{
-				var top = co.stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					co.done = true;
-					Debug.LogException(e);
-					return;
-				}
-				if (!more)
-				{
-					co.stack.Pop();
-					if (co.stack.Count == 0) { co.done = true; return; }
-					continue;
-				}
-				object current = top.Current;
-				var nested = current as System.Collections.IEnumerator;
-				if (nested != null) { co.stack.Push(nested); continue; }
-				var wait = current as WaitForSeconds;
-				if (wait != null) co.resumeTime = Time.timeAsDouble + wait.seconds;
-				var other = current as Coroutine;
-				if (other != null) co.waitFor = other;
-				return;
+				if (!co.routine.MoveNext()) co.done = true;
+			}
+			catch (Exception e)
+			{
+				co.done = true;
+				Debug.LogException(e);
 			}
 		}
 	}

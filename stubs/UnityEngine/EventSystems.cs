@@ -1,9 +1,6 @@
-// Stands in for the Unity engine's UnityEngine.EventSystems: the event system of the UI (the start
-// plays the pointer's part, so it only holds the current one).
+// Stands in for the Unity engine's UnityEngine.EventSystems: the scripts only import the namespace
+// (the start plays the pointer's part), so it holds the one type, empty.
 namespace UnityEngine.EventSystems
 {
-	public class EventSystem : MonoBehaviour
-	{
-		public static EventSystem current;
-	}
+	public class EventSystem : MonoBehaviour { }
 }

@@ -16,14 +16,7 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, true) { }
-
-		public GameObject(string name, params Type[] components) : this(name, true)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
 		internal GameObject(string name, bool register)
 		{
@@ -69,45 +62,12 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components)
-				if (type.IsInstanceOfType(c)) return c;
-			if (placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-				return AddComponent(type);
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			var list = new List<T>();
 			foreach (Component c in components)
 				if (c is T) list.Add((T)(object)c);
 			return list.ToArray();
-		}
-
-		public T GetComponentInChildren<T>()
-		{
-			T[] all = GetComponentsInChildren<T>(false);
-			return all.Length > 0 ? all[0] : default(T);
-		}
-
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			var list = new List<T>();
-			collect(this, list, includeInactive);
-			return list.ToArray();
-		}
-
-		static void collect<T>(GameObject go, List<T> list, bool includeInactive)
-		{
-			if (!includeInactive && !go.activeInHierarchy) return;
-			foreach (Component c in go.components)
-				if (c is T) list.Add((T)(object)c);
-			foreach (Transform child in go.transform.children)
-				collect(child.gameObject, list, includeInactive);
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -147,20 +107,7 @@ namespace UnityEngine
 			set { gameObject.name = value; }
 		}
 
-		public string tag
-		{
-			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
-		}
-
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -201,49 +148,20 @@ namespace UnityEngine
 			EngineHost.stepCoroutine(co);
 			return co;
 		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null) routine.done = true;
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine co in EngineHost.coroutines)
-				if (co.owner == this && co.stack.Count > 0 && co.stack.ToArray()[co.stack.Count - 1] == routine) co.done = true;
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in EngineHost.coroutines)
-				if (co.owner == this) co.done = true;
-		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal readonly float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-
-	/// <summary>A running routine: a stack of enumerators (a yielded IEnumerator runs nested).</summary>
-	public sealed class Coroutine : YieldInstruction
+	/// <summary>A running routine, stepped once a frame.</summary>
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal double resumeTime;
-		internal Coroutine waitFor;
+		internal readonly IEnumerator routine;
 		internal int lastStepFrame = -1;
 		internal bool done;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			stack.Push(routine);
+			this.routine = routine;
 		}
 	}
 }

@@ -1,5 +1,4 @@
-// Stands in for the Unity engine: Object (null once destroyed), Destroy, DontDestroyOnLoad and
-// Instantiate (a copy of the object, its children and components, whose references to parts of
+// Stands in for the Unity engine: Object (null once destroyed), Destroy and Instantiate (a copy of the object, its children and components, whose references to parts of
 // the original point at the copy's parts).
 using System;
 using System.Collections;
@@ -11,7 +10,6 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool destroyed;
-		internal bool dontDestroyOnLoad;
 		string objectName = "";
 
 		public virtual string name
@@ -52,33 +50,11 @@ namespace UnityEngine
 			EngineHost.destroyNow(obj);
 		}
 
-		public static void DontDestroyOnLoad(Object target)
-		{
-			GameObject go = target as GameObject;
-			if (go == null && target is Component) go = ((Component)target).gameObject;
-			if (go != null) go.transform.root.gameObject.dontDestroyOnLoad = true;
-			else if (!isNull(target)) target.dontDestroyOnLoad = true;
-		}
-
-		public static Object Instantiate(Object original) { return instantiate(original, null, null, null); }
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return instantiate(original, position, rotation, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent) { return instantiate(original, null, null, parent); }
-
-		public static T Instantiate<T>(T original) where T : Object { return (T)instantiate(original, null, null, null); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)instantiate(original, null, null); }
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return (T)instantiate(original, position, rotation, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)instantiate(original, null, null, parent);
+			return (T)instantiate(original, position, rotation);
 		}
 
 		/// <summary>Copies of assets (materials, textures...); game objects are copied by Instantiate.</summary>
@@ -88,7 +64,7 @@ namespace UnityEngine
 			return copy;
 		}
 
-		static Object instantiate(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+		static Object instantiate(Object original, Vector3? position, Quaternion? rotation)
 		{
 			if (isNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject sourceGo = original as GameObject;
@@ -115,7 +91,6 @@ namespace UnityEngine
 					copyFields((Component)pair.Key, (Component)pair.Value, map);
 			}
 			EngineHost.register(copy);
-			if (parent != null) dst.SetParent(parent, false);
 			EngineHost.activateTree(copy);
 			return sourceComponent != null ? map[sourceComponent] : copy;
 		}

@@ -7,22 +7,14 @@ using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
 {
-	public interface IUserProfile
-	{
-		string userName { get; }
-		string id { get; }
-	}
-
-	public interface ILocalUser : IUserProfile
+	public interface ILocalUser
 	{
 		void Authenticate(Action<bool> callback);
-		bool authenticated { get; }
 	}
 
 	public interface ISocialPlatform
 	{
 		ILocalUser localUser { get; }
-		void Authenticate(ILocalUser user, Action<bool> callback);
 		void ReportScore(long score, string board, Action<bool> callback);
 		void ReportProgress(string achievementID, double progress, Action<bool> callback);
 		void ShowAchievementsUI();
@@ -59,11 +51,7 @@ namespace UnityEngine
 		class LocalPlatform : ISocialPlatform, ILocalUser
 		{
 			public ILocalUser localUser { get { return this; } }
-			public string userName { get { return ""; } }
-			public string id { get { return "0"; } }
-			public bool authenticated { get { return false; } }
 			public void Authenticate(Action<bool> callback) { callback(false); }
-			public void Authenticate(ILocalUser user, Action<bool> callback) { callback(false); }
 			public void ReportScore(long score, string board, Action<bool> callback) { callback(false); }
 			public void ReportProgress(string achievementID, double progress, Action<bool> callback) { callback(false); }
 			public void ShowAchievementsUI() { }

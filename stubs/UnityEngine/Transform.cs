@@ -45,12 +45,6 @@ namespace UnityEngine
 			set { localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 lossyScale
 		{
 			get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); }
@@ -62,16 +56,6 @@ namespace UnityEngine
 		{
 			get { return parentTransform; }
 			set { SetParent(value, true); }
-		}
-
-		public Transform root
-		{
-			get
-			{
-				Transform t = this;
-				while (t.parentTransform != null) t = t.parentTransform;
-				return t;
-			}
 		}
 
 		public void SetParent(Transform newParent) { SetParent(newParent, true); }
@@ -99,21 +83,6 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index) { return children[index]; }
-
-		/// <summary>The child of that name, or a path of names split by '/'; null if there is none.</summary>
-		public Transform Find(string path)
-		{
-			Transform t = this;
-			foreach (string part in path.Split('/'))
-			{
-				Transform found = null;
-				foreach (Transform c in t.children)
-					if (c.gameObject.name == part) { found = c; break; }
-				if (found == null) return null;
-				t = found;
-			}
-			return t;
-		}
 
 		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 	}

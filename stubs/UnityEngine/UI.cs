@@ -24,42 +24,36 @@ namespace UnityEngine.UI
 	public class Selectable : Behaviour
 	{
 		public bool interactable = true;
-		public Graphic targetGraphic;
+		Image targetImage;
 
-		/// <summary>The target graphic as an Image; unset, the object's own Image (as the editor sets it).</summary>
+		/// <summary>The target graphic; unset, the object's own Image (as the editor sets it).</summary>
 		public Image image
 		{
 			get
 			{
-				if (targetGraphic == null) targetGraphic = GetComponent<Image>();
-				return targetGraphic as Image;
+				if (targetImage == null) targetImage = GetComponent<Image>();
+				return targetImage;
 			}
-			set { targetGraphic = value; }
+			set { targetImage = value; }
 		}
 	}
 
-	public class Button : Selectable
-	{
-		public class ButtonClickedEvent : UnityEvent { }
-
-		public ButtonClickedEvent onClick = new ButtonClickedEvent();
-	}
+	public class Button : Selectable { }
 
 	public class Slider : Selectable
 	{
 		public class SliderEvent : UnityEvent<float> { }
 
 		public SliderEvent onValueChanged = new SliderEvent();
-		public float minValue = 0f;
-		public float maxValue = 1f;
 		float current;
 
+		/// <summary>0..1.</summary>
 		public float value
 		{
 			get { return current; }
 			set
 			{
-				float v = Mathf.Clamp(value, minValue, maxValue);
+				float v = Mathf.Clamp01(value);
 				if (v == current) return;
 				current = v;
 				onValueChanged.Invoke(v);
@@ -122,10 +116,8 @@ namespace UnityEngine.UI
 	public class InputField : Selectable
 	{
 		public class OnChangeEvent : UnityEvent<string> { }
-		public class SubmitEvent : UnityEvent<string> { }
 
 		public OnChangeEvent onValueChanged = new OnChangeEvent();
-		public SubmitEvent onEndEdit = new SubmitEvent();
 		string current = "";
 
 		public string text
