@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class CloudTests : IDisposable
 {
@@ -10,25 +11,13 @@ public class CloudTests : IDisposable
 		PlayerProfile.loginToCloudSuccessful = false;
 	}
 
-	static T component<T>() where T : Component
-	{
-		return (T)GameScene.components[typeof(T)];
-	}
-
 	[Fact]
 	public void FailedCloudSaveOffersRetryAndIgnoreReturnsToSynchronizationWithItsRetry()
 	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), "cloud-tests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(EngineHost.persistentDataPath);
+		string dataPath = freshDataPath();
 		// A broken cloud: the saved games' folder can't be made, so every upload fails.
-		File.WriteAllText(Path.Combine(EngineHost.persistentDataPath, "PlayGamesSavedGames"), string.Empty);
-		PlayerProfile.loginToCloudSuccessful = false;
-		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
-		MeshSamples.initStarted = MeshSamples.initFinished = false;
-		GameScene.loadLoaderScene();
-		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
-			EngineHost.RunFrame();
+		File.WriteAllText(Path.Combine(dataPath, "PlayGamesSavedGames"), string.Empty);
+		startToCloudLogin(dataPath);
 
 		component<CloudLoginCanvas>().on_LoginToCloudButton_Click();
 		EngineHost.RunFrames(10);

@@ -1,28 +1,10 @@
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 public class GalleryTests
 {
-	static T component<T>() where T : Component
-	{
-		return (T)GameScene.components[typeof(T)];
-	}
-
-	/// <summary>The program started as the start does it, the cloud login skipped: the main menu.</summary>
-	static void startToMainMenu()
-	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
-		MeshSamples.initStarted = MeshSamples.initFinished = false;
-		GameScene.loadLoaderScene();
-		EngineHost.RunFrames(300);
-		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
-		EngineHost.RunFrame();
-	}
-
 	[Fact]
 	public void escapeFromTheBackgroundImageViewReturnsToTheGame()
 	{

@@ -1,28 +1,15 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Text;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class MeshSamplesTests
 {
-	/// <summary>Starts the program's scenes and runs frames until the loading has made the samples.</summary>
-	static void loadGame()
-	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), "MeshSamplesTests-" + Path.GetRandomFileName());
-		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
-		MeshSamples.initStarted = MeshSamples.initFinished = false;
-		GameScene.loadLoaderScene();
-		for (int i = 0; i < 100 && !MeshSamples.initFinished; i++)
-			EngineHost.RunFrame();
-		Assert.True(MeshSamples.initFinished, TopLevelLogic.errMsg);
-	}
-
 	[Fact]
 	public void piecesOfANewGameAtLevel0KeepTheirEndColoursWithinItsColourVariability()
 	{
-		loadGame();
+		startToCloudLogin();
 		CycleDeletionGame.startNewGameWithDifficultyLevel(0);
 		for (int turn = 0; turn < 5; turn++)
 		{
@@ -63,7 +50,7 @@ public class MeshSamplesTests
 	[Fact]
 	public void closedCycleOfOneColourIsDeletedWithScoreWhileAnOpenChainStays()
 	{
-		loadGame();
+		startToCloudLogin();
 		CycleDeletionPuzzleGrid.clear();
 		// A square of four corners (up-right, up-left, down-right, down-left) closes a cycle.
 		placeAngleTube(2, 2, 2, 4);
@@ -116,7 +103,7 @@ public class MeshSamplesTests
 	[Fact]
 	public void savedBoardIsRestoredAsTheSameBoard()
 	{
-		loadGame();
+		startToCloudLogin();
 		CycleDeletionPuzzleGrid.clear();
 		GridObjectTypes[] types =
 		{

@@ -1,6 +1,6 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class PlayTests
 {
@@ -24,13 +24,7 @@ public class PlayTests
 	[Fact]
 	public void whileAClosedCycleIsDeletedTheInteractionBlockerTakesTheMouseOverThePieces()
 	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), "PlayTests-" + Path.GetRandomFileName());
-		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
-		MeshSamples.initStarted = MeshSamples.initFinished = false;
-		GameScene.loadLoaderScene();
-		for (int i = 0; i < 300 && !MeshSamples.initFinished; i++)
-			EngineHost.RunFrame();
+		startToCloudLogin();
 		CycleDeletionGame.startNewGameWithDifficultyLevel(0);
 		CycleDeletionPuzzleGrid.clear();
 		placeAngleTube(2, 2, 2);

@@ -1,9 +1,9 @@
 using System;
-using System.IO;
 using System.Reflection;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class ScreensTests : IDisposable
 {
@@ -15,30 +15,10 @@ public class ScreensTests : IDisposable
 		PlayerProfile.unlockedDifficultyLevel = unlockedDifficultyLevel;
 	}
 
-	/// <summary>The game started as the program starts it, run until the cloud login screen shows.</summary>
-	static void startGameUpToCloudLogin()
-	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		PlayerProfile.loginToCloudSuccessful = false;
-		// The loading steps keep their state in statics; a new start in this process loads again.
-		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
-		MeshSamples.initStarted = MeshSamples.initFinished = false;
-		GameScene.loadLoaderScene();
-		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
-			EngineHost.RunFrame();
-		Assert.True(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui, TopLevelLogic.errMsg);
-	}
-
-	static T component<T>() where T : Component
-	{
-		return (T)GameScene.components[typeof(T)];
-	}
-
 	[Fact]
 	public void SkippingCloudLoginGoesToMainMenuWithoutLogin()
 	{
-		startGameUpToCloudLogin();
+		startToCloudLogin();
 
 		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
 
@@ -49,7 +29,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void LoggingInToCloudRunsSynchronization()
 	{
-		startGameUpToCloudLogin();
+		startToCloudLogin();
 
 		component<CloudLoginCanvas>().on_LoginToCloudButton_Click();
 
@@ -66,7 +46,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void FailedAdLoadShowsProblemScreenAndRefreshReturns()
 	{
-		startGameUpToCloudLogin();
+		startToCloudLogin();
 		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
 		PlayerProfile.enableAllAds();
 
@@ -88,7 +68,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void FailureOtherThanNetworkTellsOfPossibleAccountError()
 	{
-		startGameUpToCloudLogin();
+		startToCloudLogin();
 		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
 		PlayerProfile.enableAllAds();
 
@@ -103,7 +83,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void NotificationsAreShownInOrderOneAtATime()
 	{
-		startGameUpToCloudLogin();
+		startToCloudLogin();
 		var text = GameObject.Find("Bottom Notification Text").GetComponent<UnityEngine.UI.Text>();
 
 		BottomNotificationCanvas.addMessage("first");
@@ -126,7 +106,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void AchievementsAreReportedOnceLoggedInAndMarkedSubmitted()
 	{
-		startGameUpToCloudLogin();
+		startToCloudLogin();
 		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
 		typeof(PlayerProfile).GetField("achievementsLevelsBitFlags", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0ul);
 		PlayerProfile.unlockedDifficultyLevel = 3;

@@ -1,9 +1,9 @@
 using System;
-using System.IO;
 using TapjoyUnity;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 /// <summary>The shop, earning credits, sharing with friends and rating the game.</summary>
 public class ShopTests : IDisposable
@@ -21,31 +21,10 @@ public class ShopTests : IDisposable
 		ShareWithFriendsCanvas.twitterRequestTokenResponse = null;
 	}
 
-	/// <summary>The game started as the program starts it, on the main menu without a cloud login.</summary>
-	static void startGameToMainMenu()
-	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		PlayerProfile.loginToCloudSuccessful = false;
-		// The loading steps keep their state in statics; a new start in this process loads again.
-		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
-		MeshSamples.initStarted = MeshSamples.initFinished = false;
-		GameScene.loadLoaderScene();
-		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
-			EngineHost.RunFrame();
-		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
-		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
-	}
-
-	static T component<T>() where T : Component
-	{
-		return (T)GameScene.components[typeof(T)];
-	}
-
 	[Fact]
 	public void ShopSpendsCreditsOnAFeatureOnlyWhenTheyCoverItsPrice()
 	{
-		startGameToMainMenu();
+		startToMainMenu();
 		PlayerProfile.enableAllAds();
 		PlayerProfile.unlockedDifficultyLevel = 0;
 		PlayerProfile.curCreditsCount = PurchasesCanvas.removeInGameStaticAdsPrice + 5000;
@@ -67,7 +46,7 @@ public class ShopTests : IDisposable
 	[Fact]
 	public void UnpaidStorePurchaseAddsNothingWhileTapjoyCreditsAreTakenOverOnRefresh()
 	{
-		startGameToMainMenu();
+		startToMainMenu();
 		PlayerProfile.curCreditsCount = 0;
 		component<MainMenuCanvas>().on_MainMenuEarnCreditButton_Click();
 
@@ -85,7 +64,7 @@ public class ShopTests : IDisposable
 	[Fact]
 	public void SharingOnFacebookAndTwitterPaysEachOnceAWeek()
 	{
-		startGameToMainMenu();
+		startToMainMenu();
 		PlayerProfile.curCreditsCount = 0;
 		component<MainMenuCanvas>().on_ShareWithFriendsButton_Click();
 		var share = component<ShareWithFriendsCanvas>();
@@ -118,7 +97,7 @@ public class ShopTests : IDisposable
 	[Fact]
 	public void RatingTheGamePaysOnceFromTheFourthLevelOn()
 	{
-		startGameToMainMenu();
+		startToMainMenu();
 		PlayerProfile.curCreditsCount = 0;
 		PlayerProfile.rewardedRateButtonPressed = false;
 		PlayerProfile.unlockedDifficultyLevel = 0;

@@ -1,23 +1,15 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class StartTests
 {
 	[Fact]
 	public void theLoaderSceneLoadsTheGameThroughTheLoginScreenToTheMainMenu()
 	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		// A fresh program: the loading stages kept in statics start again.
-		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
-		MeshSamples.initStarted = MeshSamples.initFinished = false;
+		startToCloudLogin();
 
-		GameScene.loadLoaderScene();
-		EngineHost.RunFrames(300);
-		Assert.Same(CloudLoginCanvas.ui, TopLevelLogic.currentCanvas);
-
-		((CloudLoginCanvas)GameScene.components[typeof(CloudLoginCanvas)]).on_SkipLoginButton_Click();
+		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
 		EngineHost.RunFrame();
 		Assert.Same(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
 	}

@@ -1,39 +1,14 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class TranslationTests
 {
-	static string freshDataPath()
-	{
-		string path = Path.Combine(Path.GetTempPath(), "translation-tests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(path);
-		return path;
-	}
-
-	static T component<T>() where T : Component
-	{
-		return (T)GameScene.components[typeof(T)];
-	}
-
-	// The game started as the program starts it, at the main menu.
-	static void startGameUpToMainMenu()
-	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = freshDataPath();
-		PlayerProfile.loginToCloudSuccessful = false;
-		GameScene.loadLoaderScene();
-		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
-			EngineHost.RunFrame();
-		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
-		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
-	}
-
 	[Fact]
 	public void LanguageChosenOnTheLanguageScreenIsKeptInTheProfile()
 	{
-		startGameUpToMainMenu();
+		startToMainMenu();
 		component<MainMenuCanvas>().on_MainMenuLanguageButton_Click();
 		int german = System.Array.IndexOf(Translation.allTranslations, GermanTranslation.translation);
 		component<LanguageChoiseCanvas>().on_LanguageButton_Click(german);

@@ -1,17 +1,10 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class TypesTests
 {
-	static string freshDataPath()
-	{
-		string path = Path.Combine(Path.GetTempPath(), "types-tests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(path);
-		return path;
-	}
-
 	// Changes one byte of the saved data (past the 4-byte length at the start of the file).
 	static void changeSavedByte(string fileNameWithExtension, int index)
 	{
@@ -21,24 +14,11 @@ public class TypesTests
 		File.WriteAllBytes(path, bytes);
 	}
 
-	static T component<T>() where T : Component
-	{
-		return (T)GameScene.components[typeof(T)];
-	}
-
 	// The game started as the program starts it; a new game of level 1, left with the pause
 	// pseudo button, which saves the profile and the game.
 	static void playNewGameAndPause()
 	{
-		EngineHost.Reset();
-		EngineHost.persistentDataPath = freshDataPath();
-		PlayerProfile.loginToCloudSuccessful = false;
-		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
-		MeshSamples.initStarted = MeshSamples.initFinished = false;
-		GameScene.loadLoaderScene();
-		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
-			EngineHost.RunFrame();
-		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		startToMainMenu();
 		MainMenuCanvas.continueSavedGameAllowed = false;
 		component<MainMenuCanvas>().on_NewGameButton_Click();
 		component<SetupNewGameCanvas>().on_DifficultyLevelButton_Click(1);

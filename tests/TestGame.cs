@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The game started as the program starts it, for the tests.</summary>
+static class TestGame
+{
+	public static string freshDataPath()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(path);
+		return path;
+	}
+
+	public static T component<T>() where T : Component
+	{
+		return (T)GameScene.components[typeof(T)];
+	}
+
+	/// <summary>A new start with its data in dataPath (a fresh folder if none), run until the cloud login screen shows.</summary>
+	public static void startToCloudLogin(string dataPath = null)
+	{
+		EngineHost.Reset();
+		EngineHost.persistentDataPath = dataPath ?? freshDataPath();
+		PlayerProfile.loginToCloudSuccessful = false;
+		// The loading steps keep their state in statics; a new start in this process loads again.
+		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
+		MeshSamples.initStarted = MeshSamples.initFinished = false;
+		GameScene.loadLoaderScene();
+		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
+			EngineHost.RunFrame();
+		Assert.True(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui, TopLevelLogic.errMsg);
+	}
+
+	/// <summary>A new start, the cloud login skipped: the main menu.</summary>
+	public static void startToMainMenu()
+	{
+		startToCloudLogin();
+		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
+	}
+}
