@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static TestGame;
 
@@ -10,6 +11,20 @@ public class StartTests
 		startToCloudLogin();
 
 		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
+		EngineHost.RunFrame();
+		Assert.Same(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
+	}
+
+	[Fact]
+	public void theHelpScreenShowsTheHelpTextAndEscapeReturnsToTheMenu()
+	{
+		startToMainMenu();
+
+		component<MainMenuCanvas>().on_MainMenuHelpButton_Click();
+		Assert.Same(HelpCanvas.ui, TopLevelLogic.currentCanvas);
+		Assert.Equal(Translation.current.helpText(), GameObject.Find("Help Text").GetComponent<Text>().text);
+
+		EngineHost.PressKeyNextFrame(KeyCode.Escape);
 		EngineHost.RunFrame();
 		Assert.Same(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
 	}
