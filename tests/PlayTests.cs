@@ -9,28 +9,16 @@ public class PlayTests
 		return Camera.main.WorldToScreenPoint(CycleDeletionPuzzleGrid.gridPositionToWorldPosition(x, y));
 	}
 
-	static void placeAngleTube(int x, int y, int quarterTurns)
-	{
-		var item = new SaveGameGridItem();
-		item.x = (byte)x;
-		item.y = (byte)y;
-		item.angle = (byte)quarterTurns;
-		item.type = (byte)((int)TubeTypes.Angle + ((int)GridObjectTypes.Tube << 3));
-		item.upColor = item.rightColor = (byte)TubeEndColorSet.getUnused();
-		item.downColor = item.leftColor = 0xF2;
-		MeshSamples.createGridObjectFromSaveDataAndPlaceOnTheGrid(item);
-	}
-
 	[Fact]
 	public void whileAClosedCycleIsDeletedTheInteractionBlockerTakesTheMouseOverThePieces()
 	{
 		startToCloudLogin();
 		CycleDeletionGame.startNewGameWithDifficultyLevel(0);
 		CycleDeletionPuzzleGrid.clear();
-		placeAngleTube(2, 2, 2);
-		placeAngleTube(3, 2, 1);
-		placeAngleTube(2, 3, 3);
-		placeAngleTube(3, 3, 0);
+		placeAngleTube(2, 2, 2, 2);
+		placeAngleTube(3, 2, 1, 2);
+		placeAngleTube(2, 3, 3, 2);
+		placeAngleTube(3, 3, 0, 2);
 		CycleDeletionPuzzleGrid.updatePuzzleStateAfterPlacementChange();
 		Assert.Same(CycleDeletionPuzzleGrid.objectGrid[2, 2].gameObject, EngineHost.PickObjectAt(cellScreenPoint(2, 2)));
 

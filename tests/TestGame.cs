@@ -40,4 +40,17 @@ static class TestGame
 		component<CloudLoginCanvas>().on_SkipLoginButton_Click();
 		Assert.Equal(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
 	}
+
+	/// <summary>An angle tube whose two ends have the colour; at angle 0 it joins down and left.</summary>
+	public static void placeAngleTube(int x, int y, int quarterTurns, byte color)
+	{
+		var item = new SaveGameGridItem();
+		item.x = (byte)x;
+		item.y = (byte)y;
+		item.angle = (byte)quarterTurns;
+		item.type = (byte)((int)TubeTypes.Angle + ((int)GridObjectTypes.Tube << 3));
+		item.upColor = item.rightColor = (byte)TubeEndColorSet.getUnused();
+		item.downColor = item.leftColor = (byte)(color | 0xF0);
+		MeshSamples.createGridObjectFromSaveDataAndPlaceOnTheGrid(item);
+	}
 }
