@@ -171,10 +171,8 @@ public static class Program
 			return;
 		}
 		EngineHost.SetMousePosition(Camera.main.WorldToScreenPoint(target.transform.position));
-		EngineHost.SetMouseButton(0, true);
 		target.SendMessage("OnMouseDown");
 		runFrames(1);
-		EngineHost.SetMouseButton(0, false);
 		target.SendMessage("OnMouseUp");
 		runFrames(1);
 	}
@@ -195,7 +193,6 @@ public static class Program
 			return;
 		}
 		EngineHost.SetMousePosition(start);
-		EngineHost.SetMouseButton(0, true);
 		target.SendMessage("OnMouseDown");
 		runFrames(1);
 		int steps = Math.Max(Math.Abs(x1 - x0), Math.Abs(y1 - y0));
@@ -205,7 +202,6 @@ public static class Program
 			target.SendMessage("OnMouseDrag");
 			runFrames(1);
 		}
-		EngineHost.SetMouseButton(0, false);
 		target.SendMessage("OnMouseUp");
 		runFrames(1);
 	}

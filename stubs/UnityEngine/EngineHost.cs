@@ -111,9 +111,6 @@ namespace UnityEngine
 		/// <summary>Input.GetKeyDown(key) is true in the next frame only.</summary>
 		public static void PressKeyNextFrame(KeyCode key) { Input.pendingKeys.Add(key); }
 
-		/// <summary>Nothing in the game reads the mouse buttons (pieces take OnMouseDown, OnMouseDrag, OnMouseUp), so nothing is kept.</summary>
-		public static void SetMouseButton(int button, bool down) { }
-
 		/// <summary>
 		/// The object whose enabled collider lies under the screen point (seen through Camera.main on the
 		/// x/z grid plane; a box includes its lower edges, not its upper ones); the highest one where
