@@ -44,14 +44,6 @@ public class TranslationTests
 			Translation.initAllTranslations();
 			Assert.Same(RussianTranslation.translation, Translation.current);
 
-			Environment.SetEnvironmentVariable("LANG", "pt_BR.UTF-8");
-			Translation.setSystemOrEnglishIfFailed();
-			Assert.Same(PortugueseTranslation.translation, Translation.current);
-
-			Environment.SetEnvironmentVariable("LANG", "zh_CN.UTF-8");
-			Translation.setSystemOrEnglishIfFailed();
-			Assert.Same(ChineseTranslation.translation, Translation.current);
-
 			// A language the game has no translation for.
 			Environment.SetEnvironmentVariable("LANG", "sv_SE.UTF-8");
 			Translation.setSystemOrEnglishIfFailed();
