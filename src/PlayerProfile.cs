@@ -722,6 +722,7 @@ public class PlayerProfile
         curGameScore = 0;
         prevGamesTotalPlayTime += (ulong)(CycleDeletionGame.curGamePlayTime * 1000.0);
         curGamePlayTime = 0;
+        CycleDeletionGame.curGamePlayTime = 0d;
     }
 
 

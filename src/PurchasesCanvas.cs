@@ -95,7 +95,7 @@ public class PurchasesCanvas : MonoBehaviour
     
     setupUnlockNextStageButtonText();
     
-    unlockAllLevelsAndGalleryButtonText.text = Translation.current.unlockAllLevelsAndGallery() + " - " + getUnlockAllLevelsAndGalleryPrice() + " " + Translation.current.creditsLowerCase();
+    setupUnlockAllLevelsAndGalleryButtonText();
     
     addPointsToMusicUnlockButtonText.text = Translation.current.addPointsToMusicUnlock() + " - " + addPointsToMusicUnlockPrice + " " + Translation.current.creditsLowerCase();
     
@@ -121,6 +121,13 @@ public class PurchasesCanvas : MonoBehaviour
   {
     int nextStageLevel = PlayerProfile.getNextStageLevel();
     unlockNextStageButtonText.text = Translation.current.unlockNextStage() + (nextStageLevel != 0 ? " (" + Translation.current.levelLetter() + (nextStageLevel + 1) + ")" : String.Empty) + " - " + unlockNextStagePrice + " " + Translation.current.creditsLowerCase();
+  }
+
+
+  /// <summary>The price falls with each unlocked level, so the caption is set again after a stage is bought.</summary>
+  private static void setupUnlockAllLevelsAndGalleryButtonText()
+  {
+    unlockAllLevelsAndGalleryButtonText.text = Translation.current.unlockAllLevelsAndGallery() + " - " + getUnlockAllLevelsAndGalleryPrice() + " " + Translation.current.creditsLowerCase();
   }
   
   
@@ -334,8 +341,9 @@ public class PurchasesCanvas : MonoBehaviour
     {
       PlayerProfile.curCreditsCount -= price; 
       PlayerProfile.unlockNextStage();
-      // The caption names the next stage, which has just changed.
+      // The caption names the next stage, which has just changed, and the price of all levels fell.
       setupUnlockNextStageButtonText();
+      setupUnlockAllLevelsAndGalleryButtonText();
     }
     
     commonYesFinalize();

@@ -30,4 +30,34 @@ public class PlayTests
 		Assert.False(CycleDeletionGame.interactionBlocker.activeSelf);
 		Assert.Equal(40UL, PlayerProfile.curGameScore);
 	}
+
+	[Fact]
+	public void aSpikedSphereMadeOutsideTheGameScreenTakesItsMicroLightnings()
+	{
+		startToCloudLogin();
+		CycleDeletionPuzzleGrid.clear();
+		var item = new SaveGameGridItem();
+		item.x = item.y = 4;
+		item.type = (byte)((int)GridObjectTypes.SpikedSphere << 3);
+		MeshSamples.createGridObjectFromSaveDataAndPlaceOnTheGrid(item);
+
+		CycleDeletionPuzzleGrid.updatePuzzleStateAfterPlacementChange();
+		Assert.False(CycleDeletionPuzzleGrid.objectGrid[4, 4].GetComponent<SpikedSphereScript>().microLightnings.activeSelf);
+	}
+
+	[Fact]
+	public void anEndedGamesPlayTimeCountsOnceAlsoWhenTheNextGameStarts()
+	{
+		startToCloudLogin();
+		CycleDeletionGame.startNewGameWithDifficultyLevel(0);
+		EngineHost.RunFrames(30);
+		ulong before = PlayerProfile.prevGamesTotalPlayTime;
+
+		CycleDeletionGame.createProfileAndSaveGameAfterGameOverAndSaveLocally();
+		ulong afterGameOver = PlayerProfile.prevGamesTotalPlayTime;
+		Assert.InRange(afterGameOver - before, 900ul, 1100ul);
+
+		CycleDeletionGame.startNewGameWithDifficultyLevel(0);
+		Assert.Equal(afterGameOver, PlayerProfile.prevGamesTotalPlayTime);
+	}
 }

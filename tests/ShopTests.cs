@@ -44,6 +44,21 @@ public class ShopTests : IDisposable
 	}
 
 	[Fact]
+	public void BuyingTheNextStageLowersTheQuotedPriceOfAllLevels()
+	{
+		startToMainMenu();
+		PlayerProfile.unlockedDifficultyLevel = 0;
+		PlayerProfile.curCreditsCount = PurchasesCanvas.unlockNextStagePrice;
+		component<MainMenuCanvas>().on_MainMenuShopButton_Click();
+
+		component<PurchasesCanvas>().on_UnlockNextStageButton_Click();
+		component<YesNoDialogCanvas>().on_YesButton_Click();
+		Assert.NotEqual(0, PlayerProfile.unlockedDifficultyLevel);
+		Assert.Contains(" - " + PurchasesCanvas.getUnlockAllLevelsAndGalleryPrice() + " ",
+			GameObject.Find("Unlock All Levels And Gallery Button Text").GetComponent<Text>().text);
+	}
+
+	[Fact]
 	public void UnpaidStorePurchaseAddsNothingWhileTapjoyCreditsAreTakenOverOnRefresh()
 	{
 		startToMainMenu();
