@@ -16,8 +16,9 @@ public static class GameScene
 	/// <summary>The scene's scroll bars, slider, toggle and input field, by the handler (Class.method) their value change calls.</summary>
 	public static readonly Dictionary<string, Selectable> valueControls = new Dictionary<string, Selectable>();
 
-	/// <summary>The button whose click calls a handler (Class.method, and its argument after a space), by that handler.</summary>
-	public static readonly Dictionary<string, string> buttons = new Dictionary<string, string>();
+	/// <summary>The buttons that the game finds by name and hides or disables, each after the handler that its click
+	/// calls (Class.method, and its argument after a space); two buttons may call one handler.</summary>
+	public static readonly List<KeyValuePair<string, string>> buttons = new List<KeyValuePair<string, string>>();
 
 	/// <summary>Each canvas class on its canvas object, in the order the screens are listed.</summary>
 	public static readonly KeyValuePair<string, Type>[] canvases =
@@ -84,10 +85,63 @@ public static class GameScene
 		components.Clear();
 		valueControls.Clear();
 		buttons.Clear();
-		for (int level = 1; level <= 49; level++)
-			buttons["SetupNewGameCanvas.on_DifficultyLevelButton_Click " + level] = "Difficulty Level " + level + " Button";
+		wireButtons();
 		EngineHost.levelLoader = loadLevel;
 		add(new GameObject("Game Loader"), typeof(GameLoaderScript));
+	}
+
+	/// <summary>As the editor wired the buttons that the game looks up by name to their screens' handlers.</summary>
+	static void wireButtons()
+	{
+		// Those named after their handler: "New Game" calls MainMenuCanvas.on_NewGameButton_Click.
+		wire(typeof(MainMenuCanvas), "New Game", "Continue Saved Game", "Leaderboard", "Main Menu Earn Credit", "Main Menu Shop",
+			"Award Credits", "Refresh Credits Count", "Enable All Ads", "Main Menu Language", "Main Menu Help", "Music", "Gallery",
+			"Video Gallery", "Main Menu Rate This App", "Share With Friends", "Upload To Cloud From Main Menu", "Zero Credits",
+			"Zero Daily Rewarded Ad View");
+		wire(typeof(SynchronizationCanvas), "Synchronization Ok", "Synchronization Retry");
+		wire(typeof(LevelCompleteCanvas), "Level Complete Leaderboard");
+		wire(typeof(GameFinishedCanvas), "Repeat Game");
+		wire(typeof(GalleryImageViewCanvas), "Gallery Image View Prev Image", "Gallery Image View Next Image");
+		wire(typeof(PurchasesCanvas), "Remove In Game Video Ads", "Remove In Game Static Ads", "Remove Menu Banner",
+			"Remove Ingame Banner", "Unlock Next Stage", "Unlock All Levels And Gallery", "Add Points To Music Unlock", "Return From Purchases");
+		wire(typeof(EarnCreditsCanvas), "Return From Earn Credits", "Tapjoy Credits", "Earn Credits Refresh Credits Count");
+		wire(typeof(ShareWithFriendsCanvas), "Share By Facebook", "Share By Twitter", "Share By Google Plus", "Share By VK",
+			"Return From Share With Friends");
+		button("MainMenuCanvas.on_MainMenuGiftizButton_Click", "Giftiz Button");
+		button("MainMenuCanvas.on_UploadToCloudFromMainMenuButton_Click", "Upload To Cloud From Main Menu 2 Button");
+		button("GalleryImageViewCanvas.on_BackToPrevCanvasButton_Click", "Gallery Image View Back Button");
+		button("MusicCanvas.on_BackToPrevCanvasButton_Click", "Return From Music Button");
+		button("LanguageChoiseCanvas.on_BackToPrevCanvasButton_Click", "Return From Language Choise Button");
+		button("TwitterPINInputCanvas.on_submitButton_Click", "Submit Twitter PIN Button");
+		button("TwitterPINInputCanvas.on_cancelButton_Click", "Cancel Twitter PIN Button");
+		// Rows of buttons, each passing the number in its name.
+		row("SetupNewGameCanvas.on_DifficultyLevelButton_Click", "Difficulty Level {0} Button", 1, 49);
+		row("MainMenuCanvas.on_MoreAppsButton_Click", "MoreApps {0} Button", 1, 3);
+		row("MainMenuCanvas.on_StaticAdButton_Click", "StaticAd {0} Button", 1, 3);
+		row("MainMenuCanvas.on_VideoAdButton_Click", "VideoAd {0} Button", 1, 3);
+		row("LevelCompleteCanvas.on_PlayVideoButton_Click", "Level Complete Play Video {0} Button", 0, 4);
+		row("GalleryCanvas.on_GalleryImageButton_Click", "Gallery Image {0} Button", 0, 5);
+		row("VideoGalleryCanvas.on_PlayVideoButton_Click", "Play Video {0} Button", 0, 4);
+		row("MusicCanvas.on_MusicTrackButton_Click", "Music Track {0} Button", 0, 4);
+		row("MusicCanvas.on_MusicTrackMuteLockButton_Click", "Music Track Mute Lock {0} Button", 0, 4);
+		row("EarnCreditsCanvas.on_BuyCreditsButton_Click", "Buy Credits Pack {0} Button", 0, 0);
+	}
+
+	static void wire(Type canvasClass, params string[] names)
+	{
+		foreach (string name in names)
+			button(canvasClass.Name + ".on_" + name.Replace(" ", "") + "Button_Click", name + " Button");
+	}
+
+	static void row(string handler, string nameFormat, int first, int last)
+	{
+		for (int i = first; i <= last; i++)
+			button(handler + " " + i, string.Format(nameFormat, i));
+	}
+
+	static void button(string handler, string name)
+	{
+		buttons.Add(new KeyValuePair<string, string>(handler, name));
 	}
 
 	static void loadLevel(string name)
@@ -128,19 +182,19 @@ public static class GameScene
 		mainMenu.giftizSpriteBadge = blankSprite("Giftiz Badge");
 		mainMenu.giftizSpriteWarning = blankSprite("Giftiz Warning");
 
-		// As the editor wired them: a value change calls the canvas's handler. The lists start at
-		// the top (scroll bar value 1).
+		// As the editor wired them, on their screens: a value change calls the canvas's handler. The
+		// lists start at the top (scroll bar value 1).
 		scrollbar("Gallery List Scrollbar", typeof(GalleryCanvas), "on_GalleryImageScrollbar_ValueChanged");
 		scrollbar("Video List Scrollbar", typeof(VideoGalleryCanvas), "on_VideoListScrollbar_ValueChanged");
 		scrollbar("Music Track List Scrollbar", typeof(MusicCanvas), "on_MusicTrackListScrollbar_ValueChanged");
 		scrollbar("Language List Scrollbar", typeof(LanguageChoiseCanvas), "on_LanguageListScrollbar_ValueChanged");
 		var music = (MusicCanvas)components[typeof(MusicCanvas)];
-		valueControl<Slider>("Music Volume Slider", "MusicCanvas.on_MusicVolumeSlider_ValueChanged")
+		valueControl<Slider>("Music Volume Slider", typeof(MusicCanvas), "MusicCanvas.on_MusicVolumeSlider_ValueChanged")
 			.onValueChanged.AddListener(music.on_MusicVolumeSlider_ValueChanged);
-		valueControl<Toggle>("Shuffle Music Tracks Toggle", "MusicCanvas.on_ShuffleTracksToggle_ValueChanged")
+		valueControl<Toggle>("Shuffle Music Tracks Toggle", typeof(MusicCanvas), "MusicCanvas.on_ShuffleTracksToggle_ValueChanged")
 			.onValueChanged.AddListener(music.on_ShuffleTracksToggle_ValueChanged);
 		// The Twitter PIN screen's field, which the player types into.
-		valueControl<InputField>("Twitter PIN Input Field", "InputField.set_text");
+		valueControl<InputField>("Twitter PIN Input Field", typeof(TwitterPINInputCanvas), "InputField.set_text");
 
 		// MaterialGenerator copies this sample's material for every tube material.
 		new GameObject("StraitTube02").AddComponent<MeshRenderer>().sharedMaterial = blankMaterial("Tube");
@@ -169,15 +223,16 @@ public static class GameScene
 
 	static void scrollbar(string name, Type canvasClass, string handler)
 	{
-		Scrollbar bar = valueControl<Scrollbar>(name, canvasClass.Name + "." + handler);
+		Scrollbar bar = valueControl<Scrollbar>(name, canvasClass, canvasClass.Name + "." + handler);
 		bar.value = 1f;
 		bar.onValueChanged.AddListener((UnityAction<float>)Delegate.CreateDelegate(
 			typeof(UnityAction<float>), components[canvasClass], handler));
 	}
 
-	static T valueControl<T>(string name, string handler) where T : Selectable
+	static T valueControl<T>(string name, Type canvasClass, string handler) where T : Selectable
 	{
 		T control = new GameObject(name).AddComponent<T>();
+		control.transform.SetParent(components[canvasClass].transform);
 		valueControls[handler] = control;
 		return control;
 	}

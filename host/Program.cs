@@ -1,15 +1,16 @@
 // The start: plays the engine's part and no more. It loads the loader scene, then reads commands
 // from standard input, one a line, until the input ends:
 //   frames N                  run N frames
-//   click Component.method [arg]   call that public method (what a UI button's listener does), then a frame;
+//   click Screen.method [arg] call that public handler of a shown screen (what a UI button's listener does),
+//                             then a frame; refused while the button that calls it is hidden or not
+//                             interactable, or when the argument names none of its buttons;
 //                             for a scroll bar's, slider's or toggle's handler, that control takes the value;
-//                             `click InputField.set_text 1234567` types into the Twitter PIN field;
-//                             a difficulty level's button that is not interactable takes no click
+//                             `click InputField.set_text 1234567` types into the Twitter PIN field
 //   press Object Name         mouse down and up on that scene object (the pseudo buttons), unless
 //                             the interaction blocker lies over it
 //   tap X Y, drag X0 Y0 X1 Y1 the mouse on grid cells
 //   key Escape                that key is down in the next frame, which runs
-//   show                      the active canvas and its texts, then the other active canvases
+//   show                      the current canvas and its texts while it is shown, then the other active canvases
 //   grid                      the objects on the puzzle grid
 // Whenever a frame ends on another canvas than before, that screen is shown as by `show`.
 using System;
@@ -28,6 +29,12 @@ public static class Program
 		// The screens' texts in every language, also where LANG names a locale the machine lacks.
 		Console.OutputEncoding = new System.Text.UTF8Encoding(false);
 		GameScene.loadLoaderScene();
+		runCommands();
+	}
+
+	/// <summary>The commands of standard input, one a line, until it ends.</summary>
+	public static void runCommands()
+	{
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -83,6 +90,11 @@ public static class Program
 		Selectable control;
 		if (argument != null && GameScene.valueControls.TryGetValue(target, out control))
 		{
+			if (!isShown(control.transform.parent.gameObject))
+			{
+				Console.WriteLine(control.transform.parent.name + " is not shown");
+				return;
+			}
 			// A scroll bar, slider, toggle or input field takes the value, and its change calls the handler.
 			try
 			{
@@ -103,34 +115,42 @@ public static class Program
 			return;
 		}
 
-		string buttonName;
-		if (GameScene.buttons.TryGetValue(target + (argument == null ? "" : " " + argument), out buttonName)
-			&& !GameObject.Find(buttonName).GetComponent<Button>().interactable)
-		{
-			Console.WriteLine(buttonName + " is not interactable now");
-			return;
-		}
-
 		int dot = target.LastIndexOf('.');
 		Type type = typeof(TopLevelLogic).Assembly.GetType(target.Substring(0, Math.Max(dot, 0)));
 		string methodName = target.Substring(dot + 1);
 		int argumentCount = argument == null ? 0 : 1;
 		MethodInfo method = null;
 		if (type != null)
-			foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance))
+			foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Instance))
 				if (m.Name == methodName && m.GetParameters().Length == argumentCount)
 					method = m;
 		if (method == null)
 		{
-			Console.WriteLine("no public method " + target + " with " + argumentCount + " argument(s)");
+			Console.WriteLine("no public instance method " + target + " with " + argumentCount + " argument(s)");
 			return;
 		}
 
 		Component component;
-		GameScene.components.TryGetValue(type, out component);
-		if (!method.IsStatic && component == null)
+		if (!Array.Exists(GameScene.canvases, pair => pair.Value == type) || !GameScene.components.TryGetValue(type, out component))
 		{
-			Console.WriteLine("the scene holds no " + type.Name);
+			Console.WriteLine("the scene holds no screen " + type.Name);
+			return;
+		}
+		if (!isShown(component.gameObject))
+		{
+			Console.WriteLine(component.name + " is not shown");
+			return;
+		}
+		// A handler that buttons call runs through one of them that is shown and interactable.
+		string handler = target + (argument == null ? "" : " " + argument), refusal = null;
+		if (argument != null && GameScene.buttons.Exists(pair => pair.Key.StartsWith(target + " ")))
+			refusal = "no button of " + component.name + " calls " + handler;
+		foreach (var pair in GameScene.buttons)
+			if (pair.Key == handler && (refusal = whyButtonTakesNoClick(pair.Value)) == null)
+				break;
+		if (refusal != null)
+		{
+			Console.WriteLine(refusal);
 			return;
 		}
 		object[] arguments = null;
@@ -143,13 +163,27 @@ public static class Program
 		}
 		try
 		{
-			method.Invoke(method.IsStatic ? null : component, arguments);
+			method.Invoke(component, arguments);
 		}
 		catch (TargetInvocationException e)
 		{
 			Debug.LogException(e.InnerException);
 		}
 		runFrames(1);
+	}
+
+	/// <summary>A screen is shown once the game has set it up (its ui) and while it is active.</summary>
+	static bool isShown(GameObject screen)
+	{
+		return screen.activeInHierarchy && Array.Exists(GameScene.canvases, pair => canvasObject(pair.Value) == screen);
+	}
+
+	static string whyButtonTakesNoClick(string name)
+	{
+		GameObject button = GameObject.Find(name);
+		if (!button.activeInHierarchy)
+			return name + " is hidden now";
+		return button.GetComponent<Button>().interactable ? null : name + " is not interactable now";
 	}
 
 	static bool takesMouse(GameObject gameObject)
@@ -218,7 +252,7 @@ public static class Program
 		if (current == null)
 			Console.WriteLine("no canvas is active");
 		foreach (var pair in GameScene.canvases)
-			if (canvasObject(pair.Value) == current && current != null)
+			if (canvasObject(pair.Value) == current && current != null && current.activeInHierarchy)
 				showCanvas(current, pair.Value);
 		foreach (var pair in GameScene.canvases)
 		{

@@ -28,4 +28,13 @@ public class StartTests
 		EngineHost.RunFrame();
 		Assert.Same(MainMenuCanvas.ui, TopLevelLogic.currentCanvas);
 	}
+
+	[Fact]
+	public void theStartRefusesAClickOnALockedMusicTrack()
+	{
+		string printed = runProgram("frames 300", "click CloudLoginCanvas.on_SkipLoginButton_Click",
+			"click MainMenuCanvas.on_MusicButton_Click", "click MusicCanvas.on_MusicTrackButton_Click 1");
+		Assert.Contains("Music Track 1 Button is not interactable now", printed);
+		Assert.Equal(0, SoundAndMusicControl.curMusicTrueIndex);
+	}
 }

@@ -21,16 +21,42 @@ static class TestGame
 	/// <summary>A new start with its data in dataPath (a fresh folder if none), run until the cloud login screen shows.</summary>
 	public static void startToCloudLogin(string dataPath = null)
 	{
+		resetEngine(dataPath);
+		GameScene.loadLoaderScene();
+		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
+			EngineHost.RunFrame();
+		Assert.True(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui, TopLevelLogic.errMsg);
+	}
+
+	static void resetEngine(string dataPath)
+	{
 		EngineHost.Reset();
 		EngineHost.persistentDataPath = dataPath ?? freshDataPath();
 		PlayerProfile.loginToCloudSuccessful = false;
 		// The loading steps keep their state in statics; a new start in this process loads again.
 		MaterialGenerator.initStarted = MaterialGenerator.initFinished = false;
 		MeshSamples.initStarted = MeshSamples.initFinished = false;
+	}
+
+	/// <summary>The program on a fresh profile, its commands typed one a line; what it printed.</summary>
+	public static string runProgram(params string[] commands)
+	{
+		resetEngine(null);
+		TextReader input = Console.In;
+		TextWriter output = Console.Out, printed = new StringWriter();
+		Console.SetIn(new StringReader(string.Join("\n", commands)));
+		Console.SetOut(printed);
 		GameScene.loadLoaderScene();
-		for (int i = 0; i < 3000 && !(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui); i++)
-			EngineHost.RunFrame();
-		Assert.True(CloudLoginCanvas.ui != null && TopLevelLogic.currentCanvas == CloudLoginCanvas.ui, TopLevelLogic.errMsg);
+		try
+		{
+			Program.runCommands();
+		}
+		finally
+		{
+			Console.SetIn(input);
+			Console.SetOut(output);
+		}
+		return printed.ToString();
 	}
 
 	/// <summary>A new start, the cloud login skipped: the main menu.</summary>
