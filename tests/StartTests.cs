@@ -32,6 +32,8 @@ public class StartTests
 	[Fact]
 	public void theStartRefusesAClickOnALockedMusicTrack()
 	{
+		// The profile lives in statics that other tests change; its music score is a fresh one's.
+		PlayerProfile.prevGamesMusicTotalScore = PlayerProfile.curGameScore = 0;
 		string printed = runProgram("frames 300", "click CloudLoginCanvas.on_SkipLoginButton_Click",
 			"click MainMenuCanvas.on_MusicButton_Click", "click MusicCanvas.on_MusicTrackButton_Click 1");
 		Assert.Contains("Music Track 1 Button is not interactable now", printed);
