@@ -124,6 +124,7 @@ public static class GameScene
 		row("VideoGalleryCanvas.on_PlayVideoButton_Click", "Play Video {0} Button", 0, 4);
 		row("MusicCanvas.on_MusicTrackButton_Click", "Music Track {0} Button", 0, 4);
 		row("MusicCanvas.on_MusicTrackMuteLockButton_Click", "Music Track Mute Lock {0} Button", 0, 4);
+		row("LanguageChoiseCanvas.on_LanguageButton_Click", "Language {0} Button", 0, 4);
 		row("EarnCreditsCanvas.on_BuyCreditsButton_Click", "Buy Credits Pack {0} Button", 0, 0);
 	}
 
