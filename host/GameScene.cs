@@ -16,8 +16,8 @@ public static class GameScene
 	/// <summary>The scene's scroll bars, slider, toggle and input field, by the handler (Class.method) their value change calls.</summary>
 	public static readonly Dictionary<string, Selectable> valueControls = new Dictionary<string, Selectable>();
 
-	/// <summary>The buttons that the game finds by name and hides or disables, each after the handler that its click
-	/// calls (Class.method, and its argument after a space); two buttons may call one handler.</summary>
+	/// <summary>The buttons that the game finds by name and hides or disables, and the language row, each after the
+	/// handler that its click calls (Class.method, and its argument after a space); two buttons may call one handler.</summary>
 	public static readonly List<KeyValuePair<string, string>> buttons = new List<KeyValuePair<string, string>>();
 
 	/// <summary>Each canvas class on its canvas object, in the order the screens are listed.</summary>
@@ -114,7 +114,7 @@ public static class GameScene
 		button("LanguageChoiseCanvas.on_BackToPrevCanvasButton_Click", "Return From Language Choise Button");
 		button("TwitterPINInputCanvas.on_submitButton_Click", "Submit Twitter PIN Button");
 		button("TwitterPINInputCanvas.on_cancelButton_Click", "Cancel Twitter PIN Button");
-		// Rows of buttons, each passing the number in its name.
+		// Rows of buttons, each passing the number in its name; of the language buttons the game finds only the texts.
 		row("SetupNewGameCanvas.on_DifficultyLevelButton_Click", "Difficulty Level {0} Button", 1, 49);
 		row("MainMenuCanvas.on_MoreAppsButton_Click", "MoreApps {0} Button", 1, 3);
 		row("MainMenuCanvas.on_StaticAdButton_Click", "StaticAd {0} Button", 1, 3);
