@@ -308,6 +308,7 @@ public class CycleDeletionPuzzleGrid
 			if (cellsFound == puzzleGridSize)
 			{
 				//no suitable cell found, try again with another object
+				GameObject.DestroyImmediate(gridObject.gameObject);
 				firstTimePlacementAttempt = false;
 				continue;
 			}
@@ -1795,11 +1796,11 @@ public class CycleDeletionPuzzleGrid
 						//as we have more tarious tubes to give as a gift at later stages than in previous
 						//so we can change the algorythm of the gifts generation depending on what stage we already reached
 						GridObjectTypes objectType;
-						// From stage 5, the centre of each gift (k == 0) is an electric tube.
+						// From stage 5, the centre of each gift (the last offset) is an electric tube.
 						// Stage 5 therefore mixes an electric centre with straight or explosive
 						// arms. Before stage 5 every cell gets a straight or explosive tube at
 						// 50/50. From stage 6, the other cells pick one of four special types.
-						if (stage >= 5 && k == 0)
+						if (stage >= 5 && k == len - 1)
 						{
 							objectType = GridObjectTypes.ElectricTube;
 						}

@@ -47,13 +47,13 @@ public class FrameRateLimiter : MonoBehaviour
 
     public static void setHalfVertSyncMode()
     {
-        singletone.vSyncMode = FrameRateLimiterMode.vertSync;
+        singletone.vSyncMode = FrameRateLimiterMode.halfVertSync;
         apply();
     }
 
     static void apply()
     {
-        QualitySettings.vSyncCount = (int)singletone.vSyncMode;
+        QualitySettings.vSyncCount = singletone.vSyncMode == FrameRateLimiterMode.targetFrameRate ? 0 : (int)singletone.vSyncMode;
         Application.targetFrameRate = singletone.targetFrameRate;
     }
 }

@@ -84,8 +84,8 @@ public class GalleryCanvas : MonoBehaviour
   private static int
   getGalleryTotalRows()
   {
-    // Integer division drops a partial last row. For example, 8 images make 2 rows.
-    return GalleryTextures.getGalleryImageCount() / galleryImageButtonRowLength;
+    // A partial last row counts as a row. For example, 8 images make 3 rows.
+    return (GalleryTextures.getGalleryImageCount() + galleryImageButtonRowLength - 1) / galleryImageButtonRowLength;
   }
 
 
@@ -187,6 +187,15 @@ public class GalleryCanvas : MonoBehaviour
     GameObject lockImage = galleryImageLockImage[buttonIndex];
     GameObject levelTextObj = galleryImageLevelTextObj[buttonIndex];
     Text levelText = galleryImageLevelText[buttonIndex];
+    // The partial last row has buttons past the last image: they stay blank.
+    if(imageIndex >= GalleryTextures.getGalleryImageCount())
+    {
+      button.image.sprite = blankImageSprite;
+      button.interactable = false;
+      lockImage.SetActive(false);
+      levelTextObj.SetActive(false);
+      return;
+    }
     // A negative unlock level means the image is already unlocked.
     if(imageUnlockLevel < 0)
     {

@@ -70,11 +70,11 @@ public class GridObject : MonoBehaviour {
 	public  static float commonJumpBallPhaseTime;
 
 	public int getRotationAngle() {
-		int angle = (int)gameObject.transform.localEulerAngles.y;
+		int angle = Mathf.RoundToInt(gameObject.transform.localEulerAngles.y);
 		if(angle < 0) {
 			angle += 360;
 		}
-		return angle / 90;
+		return angle / 90 % 4;
 	}
 
 	private static TubeEndDirection correctDirectionAfterRotation(TubeEndDirection dir, int rotationAngle) {

@@ -23,6 +23,8 @@ public class HUDFPS : MonoBehaviour
 
     void Update()
     {
+        // A frame of time scale zero has no time of its own to count.
+        if (Time.deltaTime <= 0f) return;
         timeleft -= Time.deltaTime;
         accum += Time.timeScale / Time.deltaTime;
         ++frames;

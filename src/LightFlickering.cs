@@ -28,6 +28,7 @@ using UnityEngine;
 
             startLocalPosition = gameObject.transform.localPosition;
             startLightIntencity =  gameObject.GetComponent<Light>().intensity;
+            nextLightIntencity = startLightIntencity;
 
             prevStateLocalPosition = startLocalPosition;
             nextStateLocalPosition = startLocalPosition;

@@ -36,7 +36,7 @@ public static class RandUtils {
         int n = A.Length;
         for (int i = n - 1; i >= 0; --i )
 		{
-			int index = Random.Range(0,n);
+			int index = Random.Range(0,i + 1);
 			swap(ref A[i],ref A[index]);
 		}
 	}

@@ -221,9 +221,9 @@ public class RevMobScript : MonoBehaviour, IRevMobListener {
 		}
 		// The sequence advances only when a fullscreen closes while still pending, so a later
 		// Update timeout cannot chain it a second time.
-		if (pendingCloseFullscreen) {
+		if (isFullscreenClosed && pendingCloseFullscreen) {
 			pendingCloseFullscreen = false;
-			if (isFullscreenClosed && TopLevelLogic.isInGameInterstitialSequence) {
+			if (TopLevelLogic.isInGameInterstitialSequence) {
 				TopLevelLogic.showStaticInterstitialFromSequence ();
 			}
 		}

@@ -138,6 +138,7 @@ public class SynchronizationCanvas : MonoBehaviour {
         }
 
         var profileExists = false;
+        cloudSaveGameExists = false;
         var profileFileName = PlayerProfile.getProfileFileNameWithExtension();
         var saveGameFileName = CycleDeletionGame.getSaveGameFileNameWithExtension();
         foreach (var savedGameMetadata in savedGameMetadataList) {

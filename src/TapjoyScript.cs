@@ -91,7 +91,8 @@ public class TapjoyScript : MonoBehaviour
 			}
 		}
 
-		if (pendingBalanceIncome != 0 && !pendingUploadToCloud) {
+		// While a newer balance request is on its way, its reply replaces the kept income.
+		if (pendingBalanceIncome != 0 && !pendingUploadToCloud && !gettingBalance) {
 			updateCreditCountAndInvokeSpendOnTapjoy ();
 		}
 	}

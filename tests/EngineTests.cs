@@ -55,8 +55,12 @@ public class EngineTests
 		Assert.Equal(30, Application.targetFrameRate);
 		Assert.Equal(0, QualitySettings.vSyncCount);
 
+		// The target frame rate counts only with vertical sync off.
 		FrameRateLimiter.setTargetFrameRateMode(60);
 		Assert.Equal(60, Application.targetFrameRate);
-		Assert.Equal((int)FrameRateLimiterMode.targetFrameRate, QualitySettings.vSyncCount);
+		Assert.Equal(0, QualitySettings.vSyncCount);
+
+		FrameRateLimiter.setHalfVertSyncMode();
+		Assert.Equal(2, QualitySettings.vSyncCount);
 	}
 }

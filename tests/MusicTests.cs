@@ -82,6 +82,22 @@ public class MusicTests
 	}
 
 	[Fact]
+	public void ShuffledOrderPutsATrackAtEveryPlaceAlike()
+	{
+		EngineHost.Reset();
+		const int shuffles = 34000, expected = shuffles / SoundAndMusicControl.musicTrackCount;
+		int atSecond = 0, atLast = 0;
+		for (int i = 0; i < shuffles; i++)
+		{
+			int place = System.Array.IndexOf(RandUtils.createShuffledIndicesArray(SoundAndMusicControl.musicTrackCount), 0);
+			if (place == 1) atSecond++;
+			if (place == SoundAndMusicControl.musicTrackCount - 1) atLast++;
+		}
+		Assert.InRange(atSecond, expected - 200, expected + 200);
+		Assert.InRange(atLast, expected - 200, expected + 200);
+	}
+
+	[Fact]
 	public void TrackStatesSurviveProfileSavedAndLoaded()
 	{
 		EngineHost.Reset();

@@ -32,6 +32,52 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void aTubeTurnedToAQuarterKeepsThatQuarterWhenItsAngleReadsBackJustBelowIt()
+	{
+		startToCloudLogin();
+		CycleDeletionPuzzleGrid.clear();
+		placeAngleTube(4, 4, 3, 2);
+		GridObject tube = CycleDeletionPuzzleGrid.objectGrid[4, 4];
+		tube.transform.localEulerAngles = new Vector3(0f, 269.99f, 0f);
+		Assert.Equal(3, tube.getRotationAngle());
+		tube.transform.localEulerAngles = new Vector3(0f, 359.99f, 0f);
+		Assert.Equal(0, tube.getRotationAngle());
+	}
+
+	[Fact]
+	public void aFixedTubeThatFindsNoCellOnACrowdedBoardLeavesNothingBehind()
+	{
+		startToCloudLogin();
+		CycleDeletionGame.startNewGameWithDifficultyLevel(0);
+		CycleDeletionGame.stage = 1; // the stage that brings fixed and rotation tubes
+		CycleDeletionPuzzleGrid.clear();
+		EngineHost.RunFrame();
+		// Only the outer ring is free, where fixed and rotation tubes never go.
+		for (int x = 1; x < CycleDeletionPuzzleGrid.puzzleWidth - 1; x++)
+			for (int y = 1; y < CycleDeletionPuzzleGrid.puzzleHeight - 1; y++)
+				placeAngleTube(x, y, 0, 2);
+		for (int turn = 0; turn < 100; turn++)
+		{
+			Assert.True(CycleDeletionPuzzleGrid.tryToPlaceNewRandomObjects());
+			for (int x = 0; x < CycleDeletionPuzzleGrid.puzzleWidth; x++)
+				for (int y = 0; y < CycleDeletionPuzzleGrid.puzzleHeight; y++)
+					if ((x == 0 || y == 0 || x == CycleDeletionPuzzleGrid.puzzleWidth - 1 || y == CycleDeletionPuzzleGrid.puzzleHeight - 1)
+						&& CycleDeletionPuzzleGrid.objectGrid[x, y] != null)
+					{
+						GameObject.DestroyImmediate(CycleDeletionPuzzleGrid.objectGrid[x, y].gameObject);
+						CycleDeletionPuzzleGrid.objectGrid[x, y] = null;
+					}
+		}
+
+		Transform pieces = MeshSamples.gameTubesParentTransform;
+		for (int i = 0; i < pieces.childCount; i++)
+		{
+			GridObject piece = pieces.GetChild(i).GetComponent<GridObject>();
+			Assert.False(piece != null && (piece.objectType == GridObjectTypes.FixedTube || piece.objectType == GridObjectTypes.RotationTube));
+		}
+	}
+
+	[Fact]
 	public void aSpikedSphereMadeOutsideTheGameScreenTakesItsMicroLightnings()
 	{
 		startToCloudLogin();
