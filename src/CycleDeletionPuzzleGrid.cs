@@ -662,7 +662,7 @@ public class CycleDeletionPuzzleGrid
 				}
 
 				chainNodes.Add(new Coord2D(x, y)); //save the step iinto the array of the chain nodes we found
-				stepProps = stepProps.сhainStepProps0; //and take its parameters to define next step
+				stepProps = stepProps.chainStepProps0; //and take its parameters to define next step
 				continue;
 			}
 
@@ -702,7 +702,7 @@ public class CycleDeletionPuzzleGrid
 					}
 				}
 				chainNodes.Add(new Coord2D(x, y));
-				stepProps = stepProps.сhainStepProps1;
+				stepProps = stepProps.chainStepProps1;
 				continue;
 			}
 
@@ -735,7 +735,7 @@ public class CycleDeletionPuzzleGrid
 				}
 
 				chainNodes.Add(new Coord2D(x, y));
-				stepProps = stepProps.сhainStepProps2;
+				stepProps = stepProps.chainStepProps2;
 				continue;
 			}
 
@@ -767,7 +767,7 @@ public class CycleDeletionPuzzleGrid
 				y += stepLink.deltaY;
 
 				chainNodes2.Add(new Coord2D(x, y));
-				backStep = backStep.сhainStepProps0;
+				backStep = backStep.chainStepProps0;
 				continue;
 			}
 
@@ -786,7 +786,7 @@ public class CycleDeletionPuzzleGrid
 				y += stepLink.deltaY;
 
 				chainNodes2.Add(new Coord2D(x, y));
-				backStep = backStep.сhainStepProps1;
+				backStep = backStep.chainStepProps1;
 				continue;
 			}
 
@@ -799,7 +799,7 @@ public class CycleDeletionPuzzleGrid
 				y += stepLink.deltaY;
 
 				chainNodes2.Add(new Coord2D(x, y));
-				backStep = backStep.сhainStepProps2;
+				backStep = backStep.chainStepProps2;
 				continue;
 			}
 
@@ -2134,9 +2134,9 @@ public class CycleDeletionPuzzleGrid
 		public LinkProps link1;
 		public LinkProps link2;
 
-		public ChainStepProps сhainStepProps0;
-		public ChainStepProps сhainStepProps1;
-		public ChainStepProps сhainStepProps2;
+		public ChainStepProps chainStepProps0;
+		public ChainStepProps chainStepProps1;
+		public ChainStepProps chainStepProps2;
 
 		public static ChainStepProps forwUpOut = new ChainStepProps();
 		public static ChainStepProps forwDownIn = new ChainStepProps();
@@ -2191,11 +2191,11 @@ public class CycleDeletionPuzzleGrid
 		public void init(LinkProps l0,  ChainStepProps c0, LinkProps l1, ChainStepProps c1, LinkProps l2, ChainStepProps c2)
 		{
 			link0 = l0;
-			сhainStepProps0 = c0;
+			chainStepProps0 = c0;
 			link1 = l1;
-			сhainStepProps1 = c1;
+			chainStepProps1 = c1;
 			link2 = l2;
-			сhainStepProps2 = c2;
+			chainStepProps2 = c2;
 		}
 	}
 

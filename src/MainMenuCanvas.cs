@@ -23,7 +23,7 @@ public class MainMenuCanvas : MonoBehaviour
 
     public static GameObject ui;
     public static Button newGameButton;
-    public static Button сontinueSavedGameButton;
+    public static Button continueSavedGameButton;
     public static Button giftizButton;
     public static Button moreApps2Button;
     public static Button moreApps3Button;
@@ -137,7 +137,7 @@ public class MainMenuCanvas : MonoBehaviour
         SceneUtils.tryToFindMandatoryNamedObjectComponent<Button>(out newGameButton, "New Game Button");
         SceneUtils.tryToFindMandatoryNamedObjectComponent<Text>(out newGameButtonText, "New Game Button Text");
         SceneUtils.tryToFindMandatoryNamedObjectComponent<Text>(out continueSavedGameButtonText, "Continue Saved Game Button Text");
-        SceneUtils.tryToFindMandatoryNamedObjectComponent<Button>(out сontinueSavedGameButton, "Continue Saved Game Button");
+        SceneUtils.tryToFindMandatoryNamedObjectComponent<Button>(out continueSavedGameButton, "Continue Saved Game Button");
         SceneUtils.tryToFindMandatoryNamedObjectComponent<Button>(out mainMenuEarnCreditButton, "Main Menu Earn Credit Button");
         SceneUtils.tryToFindMandatoryNamedObjectComponent<Button>(out mainMenuShopButton, "Main Menu Shop Button");
         SceneUtils.tryToFindMandatoryNamedObjectComponent<Button>(out awardCreditsButton, "Award Credits Button");
@@ -334,7 +334,7 @@ public class MainMenuCanvas : MonoBehaviour
         mainMenuEarnCreditButton.interactable = basicButtonsAllowed;
         mainMenuShopButton.interactable = basicButtonsAllowed;
         
-        сontinueSavedGameButton.interactable = continueSavedGameAllowed && menuButtonsAllowed;
+        continueSavedGameButton.interactable = continueSavedGameAllowed && menuButtonsAllowed;
         mainMenuLanguageButton.interactable = menuButtonsAllowed;
         mainMenuHelpButton.interactable = menuButtonsAllowed;
         musicButton.interactable = menuButtonsAllowed;

@@ -25,7 +25,7 @@ public class SynchronizationCanvas : MonoBehaviour {
 
     public static CloudDataLoadResult cloudPlayerProfileLoadResult;
     public static CloudDataLoadResult cloudSaveGameLoadResult;
-    public static CloudDataSaveResult сloudDataSaveResult;
+    public static CloudDataSaveResult cloudDataSaveResult;
 
     public static ISavedGameClient savedGameClient;
 
@@ -105,7 +105,7 @@ public class SynchronizationCanvas : MonoBehaviour {
 
         cloudPlayerProfileLoadResult = CloudDataLoadResult.Undefined;
         cloudSaveGameLoadResult = CloudDataLoadResult.Undefined;
-        сloudDataSaveResult = CloudDataSaveResult.Undefined;
+        cloudDataSaveResult = CloudDataSaveResult.Undefined;
 
         startLoadingProfileAndSaveGameFromTheCloud();
     }
@@ -294,7 +294,7 @@ public class SynchronizationCanvas : MonoBehaviour {
             synchronizationResultText.text = Translation.current.errorDuringCloudDataLoading();
             synchronizationResultText.color = errorColor;
             synchronizationRetryButton.SetActive(true);
-        } else if (сloudDataSaveResult == CloudDataSaveResult.Error) {
+        } else if (cloudDataSaveResult == CloudDataSaveResult.Error) {
             synchronizationResultText.text = Translation.current.errorDuringCloudDataSaving();
             synchronizationResultText.color = errorColor;
             synchronizationRetryButton.SetActive(true);
@@ -400,7 +400,7 @@ public class SynchronizationCanvas : MonoBehaviour {
     static void saveProfileAndGameToCloudResultDuringStartSync(bool succees) {
         saveToCloudInProgress = false;
         if (succees) {
-            сloudDataSaveResult = CloudDataSaveResult.Success;
+            cloudDataSaveResult = CloudDataSaveResult.Success;
             PlayerProfile.clearProfileSaveData();
             log(Translation.current.profileAndSaveGameSavedToCloud());
             onSynchronizationFinished();
@@ -428,7 +428,7 @@ public class SynchronizationCanvas : MonoBehaviour {
     }
 
     static void ignoreSaveProfileAndGameToCloudDuringStartSync() {
-        сloudDataSaveResult = CloudDataSaveResult.Error;
+        cloudDataSaveResult = CloudDataSaveResult.Error;
         log(Translation.current.errorDuringCloudDataSaving());
         TopLevelLogic.setActiveCanvas(FailedToSaveDataToCloudCanvas.prevCanvas);
         onSynchronizationFinished();
