@@ -444,24 +444,24 @@ public class CycleDeletionPuzzleGrid
 				{
 					if (gridObject.isLinkExistsAfterRotation(TubeEndDirection.Left, TubeEndDirection.Up))
 					{
-						tubeEndGrid[ox, cellY].connectionMask |= 0x02;
+						tubeEndGrid[ox, cellY].connectionMask |= TubeEnd.linkUpRight;
 						colorSet = gridObject.getEndColorSetAfterRotation(TubeEndDirection.Up);
 						tubeEndGrid[cellX, cy1].colorSet = colorSet;
-						tubeEndGrid[cellX, cy1].connectionMask |= chainMark_full_LeftRight;
+						tubeEndGrid[cellX, cy1].connectionMask |= TubeEnd.linkDownLeft;
 					}
 					if (gridObject.isLinkExistsAfterRotation(TubeEndDirection.Left, TubeEndDirection.Down))
 					{
-						tubeEndGrid[ox, cellY].connectionMask |= 0x08;
+						tubeEndGrid[ox, cellY].connectionMask |= TubeEnd.linkDownRight;
 						colorSet = gridObject.getEndColorSetAfterRotation(TubeEndDirection.Down);
 						tubeEndGrid[cellX, oy].colorSet = colorSet;
-						tubeEndGrid[cellX, oy].connectionMask |= chainMark_part_EndRightDown;
+						tubeEndGrid[cellX, oy].connectionMask |= TubeEnd.linkUpLeft;
 					}
 					if (gridObject.isLinkExistsAfterRotation(TubeEndDirection.Left, TubeEndDirection.Right))
 					{
-						tubeEndGrid[ox, cellY].connectionMask |= 0x04;
+						tubeEndGrid[ox, cellY].connectionMask |= TubeEnd.linkRightLong;
 						colorSet = gridObject.getEndColorSetAfterRotation(TubeEndDirection.Right);
 						tubeEndGrid[cx1, cellY].colorSet = colorSet;
-						tubeEndGrid[cx1, cellY].connectionMask |= chainMark_part_EndUpRight;
+						tubeEndGrid[cx1, cellY].connectionMask |= TubeEnd.linkLeftLong;
 					}
 				}
 
@@ -471,17 +471,17 @@ public class CycleDeletionPuzzleGrid
 				{
 					if (gridObject.isLinkExistsAfterRotation(TubeEndDirection.Up, TubeEndDirection.Right))
 					{
-						tubeEndGrid[cellX, cy1].connectionMask |= 0x08;
+						tubeEndGrid[cellX, cy1].connectionMask |= TubeEnd.linkDownRight;
 						colorSet = gridObject.getEndColorSetAfterRotation(TubeEndDirection.Right);
 						tubeEndGrid[cx1, cellY].colorSet = colorSet;
-						tubeEndGrid[cx1, cellY].connectionMask |= chainMark_part_EndRightDown;
+						tubeEndGrid[cx1, cellY].connectionMask |= TubeEnd.linkUpLeft;
 					}
 					if (gridObject.isLinkExistsAfterRotation(TubeEndDirection.Up, TubeEndDirection.Down))
 					{
-						tubeEndGrid[cellX, cy1].connectionMask |= 0x10;
+						tubeEndGrid[cellX, cy1].connectionMask |= TubeEnd.linkDownLong;
 						colorSet = gridObject.getEndColorSetAfterRotation(TubeEndDirection.Down);
 						tubeEndGrid[cellX, oy].colorSet = colorSet;
-						tubeEndGrid[cellX, oy].connectionMask |= 0x01;
+						tubeEndGrid[cellX, oy].connectionMask |= TubeEnd.linkUpLong;
 					}
 				}
 
@@ -491,10 +491,10 @@ public class CycleDeletionPuzzleGrid
 				{
 					if (gridObject.isLinkExistsAfterRotation(TubeEndDirection.Right, TubeEndDirection.Down))
 					{
-						tubeEndGrid[cx1, cellY].connectionMask |= chainMark_full_LeftRight;
+						tubeEndGrid[cx1, cellY].connectionMask |= TubeEnd.linkDownLeft;
 						colorSet = gridObject.getEndColorSetAfterRotation(TubeEndDirection.Down);
 						tubeEndGrid[cellX, oy].colorSet = colorSet;
-						tubeEndGrid[cellX, oy].connectionMask |= 0x02;
+						tubeEndGrid[cellX, oy].connectionMask |= TubeEnd.linkUpRight;
 					}
 				}
 			}
@@ -521,8 +521,8 @@ public class CycleDeletionPuzzleGrid
 				TubeEndColorSet colorSet2 = tubeEndGrid[cx2, cy1].colorSet;
 				if (colorSet.isCanBeMatched(colorSet2) == false) { continue; }
 
-				tubeEndGrid[cx1, cy1].connectionMask |= chainMark_part_EndLeftUp;
-				tubeEndGrid[cx2, cy1].connectionMask |= chainMark_part_EndRightUp;
+				tubeEndGrid[cx1, cy1].connectionMask |= TubeEnd.linkRightShort;
+				tubeEndGrid[cx2, cy1].connectionMask |= TubeEnd.linkLeftShort;
 			}
 		}
 
@@ -543,8 +543,8 @@ public class CycleDeletionPuzzleGrid
 				TubeEndColorSet colorSet2 = tubeEndGrid[cx1, cy2].colorSet;
 				if (colorSet.isCanBeMatched(colorSet2) == false) { continue; }
 
-				tubeEndGrid[cx1, cy1].connectionMask |= chainMark_part_EndDownLeft;
-				tubeEndGrid[cx1, cy2].connectionMask |= chainMark_part_EndUpLeft;
+				tubeEndGrid[cx1, cy1].connectionMask |= TubeEnd.linkUpShort;
+				tubeEndGrid[cx1, cy2].connectionMask |= TubeEnd.linkDownShort;
 			}
 		}
 	}
@@ -1555,7 +1555,7 @@ public class CycleDeletionPuzzleGrid
 			// bit is masked off. For example, in wave 1 a nearby explosive gets 2 and a plain tube
 			// gets 129. Flags are bytes, so this encoding holds only while the wave count stays
 			// below 128.
-			byte noneExplosiveTubeWasAffectedFlag = (byte)(iteration + 128);
+			byte noneExplosiveTubeWasAffectedFlag = (byte)(iteration + noneExplosiveDestroyedByExplosion);
 			byte explosiveTubeWasAffectedFlag = (byte)(iteration + 1);
 
 			for (i = 0; i < puzzleWidth; i++)
@@ -1749,7 +1749,7 @@ public class CycleDeletionPuzzleGrid
 	public static Transform[] placeTmpStoneBreakingJumpBalls()
 	{
 		// Callers must check jumpBallsPresent first. This method reads the list's Count directly.
-		Transform[] spikedSphereTransformArray = new Transform[stoneBreakingJumpBallList.Count];
+		Transform[] jumpBallTransformArray = new Transform[stoneBreakingJumpBallList.Count];
 
 		int i = 0;
 		foreach (Coord2D coord in stoneBreakingJumpBallList)
@@ -1758,25 +1758,25 @@ public class CycleDeletionPuzzleGrid
 			moveObjectToGridPositionWithoutPlacement(gridObject, coord.x, coord.y);
 			// The returned transform is the grandchild of each ball object, in the same order as
 			// the list.
-			spikedSphereTransformArray[i++] = gridObject.gameObject.transform.GetChild(0).GetChild(0);
+			jumpBallTransformArray[i++] = gridObject.gameObject.transform.GetChild(0).GetChild(0);
 		}
 
-		return spikedSphereTransformArray;
+		return jumpBallTransformArray;
 	}
 
 	public static Transform[] placeTmpSpikedSphereBreakingJumpBalls()
 	{
-		Transform[] spikedSphereTransformArray = new Transform[spikedSphereBreakingJumpBallList.Count];
+		Transform[] jumpBallTransformArray = new Transform[spikedSphereBreakingJumpBallList.Count];
 
 		int i = 0;
 		foreach (Coord2D coord in spikedSphereBreakingJumpBallList)
 		{
 			GridObject gridObject = MeshSamples.createRandomGridObjectWithRequiredColorVariability(GridObjectTypes.TmpSpikedSphereDestroyer, CycleDeletionGame.colorVariability);
 			moveObjectToGridPositionWithoutPlacement(gridObject, coord.x, coord.y);
-			spikedSphereTransformArray[i++] = gridObject.gameObject.transform.GetChild(0).GetChild(0);
+			jumpBallTransformArray[i++] = gridObject.gameObject.transform.GetChild(0).GetChild(0);
 		}
 
-		return spikedSphereTransformArray;
+		return jumpBallTransformArray;
 	}
 
 	public static void placeGifts(int stage, int colorVariability)
@@ -2110,22 +2110,22 @@ public class CycleDeletionPuzzleGrid
 		/// adjacent ends. Short links hop 1 sub-unit across the border into the neighbouring cell.
 		/// Each link has its own bit in the connection mask.
 		/// </summary>
-		public static LinkProps upLong = new LinkProps(0, 2, 0x0001);
-		public static LinkProps upRight = new LinkProps(1, 1, 0x0002);
+		public static LinkProps upLong = new LinkProps(0, 2, TubeEnd.linkUpLong);
+		public static LinkProps upRight = new LinkProps(1, 1, TubeEnd.linkUpRight);
 
-		public static LinkProps rightLong = new LinkProps(2, 0, 0x0004);
-		public static LinkProps downRight = new LinkProps(1, -1, 0x0008);
+		public static LinkProps rightLong = new LinkProps(2, 0, TubeEnd.linkRightLong);
+		public static LinkProps downRight = new LinkProps(1, -1, TubeEnd.linkDownRight);
 
-		public static LinkProps downLong = new LinkProps(0, -2, 0x0010);
-		public static LinkProps downLeft = new LinkProps(-1, -1, 0x0020);
+		public static LinkProps downLong = new LinkProps(0, -2, TubeEnd.linkDownLong);
+		public static LinkProps downLeft = new LinkProps(-1, -1, TubeEnd.linkDownLeft);
 
-		public static LinkProps leftLong = new LinkProps(-2, 0, 0x0040);
-		public static LinkProps upLeft = new LinkProps(-1, 1, 0x0080);
+		public static LinkProps leftLong = new LinkProps(-2, 0, TubeEnd.linkLeftLong);
+		public static LinkProps upLeft = new LinkProps(-1, 1, TubeEnd.linkUpLeft);
 
-		public static LinkProps upShort = new LinkProps(0, 1, 0x0100);
-		public static LinkProps rightShort = new LinkProps(1, 0, 0x0200);
-		public static LinkProps downShort = new LinkProps(0, -1, 0x0400);
-		public static LinkProps leftShort = new LinkProps(-1, 0, 0x0800);
+		public static LinkProps upShort = new LinkProps(0, 1, TubeEnd.linkUpShort);
+		public static LinkProps rightShort = new LinkProps(1, 0, TubeEnd.linkRightShort);
+		public static LinkProps downShort = new LinkProps(0, -1, TubeEnd.linkDownShort);
+		public static LinkProps leftShort = new LinkProps(-1, 0, TubeEnd.linkLeftShort);
 	}
 
 	private class ChainStepProps

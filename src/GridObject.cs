@@ -209,8 +209,8 @@ public class GridObject : MonoBehaviour {
 			snapToGrid(out newGridX, out newGridY);
 			GridObject existingTubeElement = CycleDeletionPuzzleGrid.objectGrid[newGridX, newGridY];
 			if(existingTubeElement != null) {
-				GridObjectTypes oat = existingTubeElement.objectType;
-				if(isUnrelocatableObject(oat)) {
+				GridObjectTypes existingObjType = existingTubeElement.objectType;
+				if(isUnrelocatableObject(existingObjType)) {
 					newGridX = gridX;
 					newGridY = gridY;
 				} else {
@@ -244,15 +244,15 @@ public class GridObject : MonoBehaviour {
 		Debug.Log(Input.mousePosition.ToString() + "; " + ray);
 		float x = ray.origin.x;
 		float y = ray.origin.z;
-		float maxX = 16f - 0.5f;
-		float maxY = 10f - 0.5f;
-		if(x < 0.5f) {
-			x = 0.5f;
+		float maxX = CycleDeletionPuzzleGrid.puzzleWidth - gridStartX;
+		float maxY = CycleDeletionPuzzleGrid.puzzleHeight - gridStartY;
+		if(x < gridStartX) {
+			x = gridStartX;
 		} else if(x > maxX) {
 			x = maxX;
 		}
-		if(y < 0.5f) {
-			y = 0.5f;
+		if(y < gridStartY) {
+			y = gridStartY;
 		} else if(y > maxY) {
 			y = maxY;
 		}
@@ -265,8 +265,8 @@ public class GridObject : MonoBehaviour {
 
 	private void snapToGrid(out int newGridX, out int newGridY) {
 		Vector3 currPos = gameObject.transform.position;
-		newGridX        = Mathf.RoundToInt((currPos.x-0.5f)/1);
-		newGridY        = Mathf.RoundToInt((currPos.z-0.5f)/1);
+		newGridX        = Mathf.RoundToInt((currPos.x-gridStartX)/gridStep);
+		newGridY        = Mathf.RoundToInt((currPos.z-gridStartY)/gridStep);
 	}
 
 	public bool isLinkExistsAfterRotation(TubeEndDirection dir0, TubeEndDirection dir1) {

@@ -22,11 +22,11 @@ public struct SaveGameGridItem {
 
     public bool isColorsAndAngleUsed()
     {
-        GridObjectTypes t1 = (GridObjectTypes) (type >> 3);
-        return t1 != GridObjectTypes.Stone
-            && t1 != GridObjectTypes.SpikedSphere
-            && t1 != GridObjectTypes.TurningToSomeThingStone
-            && t1 != GridObjectTypes.TurningToSomeThingSpikedSphere;
+        GridObjectTypes objType = (GridObjectTypes) (type >> 3);
+        return objType != GridObjectTypes.Stone
+            && objType != GridObjectTypes.SpikedSphere
+            && objType != GridObjectTypes.TurningToSomeThingStone
+            && objType != GridObjectTypes.TurningToSomeThingSpikedSphere;
     }
 
     public bool isStateChangeCountdownUsed()
