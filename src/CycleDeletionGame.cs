@@ -131,7 +131,7 @@ public partial class CycleDeletionGame : MonoBehaviour
 
 		explosionLifeTime = tmpExplosionInstance.duration + deleteAnimationSecondPartLength;
 
-		explosionSample.gameObject.transform.SetParent(MeshSamples.gameTubesParentTransform);
+		explosionSample.transform.SetParent(MeshSamples.gameTubesParentTransform);
 		explosionSample.SetActive(false);
 	}
 
@@ -248,7 +248,7 @@ public partial class CycleDeletionGame : MonoBehaviour
 
 	private static void setLevelConstants(int level)
 	{
-		const int levelSetForStageCount = 7;
+		const int levelSetForStageCount = stageLevelCount;
 
 		// 49 levels split into 7 stages of 7. The stage is 0..6, which indexes
 		// stageScoreMultiplier. Example: level 10 is stage 1, level-in-stage 3, multiplier 25 *
@@ -516,8 +516,8 @@ public partial class CycleDeletionGame : MonoBehaviour
 
 		PlayerProfile.curGameScore += curTubeDeletionTotalScore;
 		// Keeps the score within the signed 64-bit range.
-		if (PlayerProfile.curGameScore > long.MaxValue)
-			PlayerProfile.curGameScore = long.MaxValue;
+		if (PlayerProfile.curGameScore > PlayerProfile.maxScore)
+			PlayerProfile.curGameScore = PlayerProfile.maxScore;
 
 		if (PlayerProfile.bestTurnScore < curTubeDeletionTotalScore)
 		{
@@ -680,9 +680,9 @@ public partial class CycleDeletionGame : MonoBehaviour
 		explodedObjectsorCurrentIterationsRemoved = false;
 
 		// explosionFlag holds the chain step (1..explosionChainLength) at which each cell
-		// explodes. The scan assumes a 16 by 10 grid.
-		for (int i = 0; i < 16; ++i)
-			for (int j = 0; j < 10; ++j)
+		// explodes.
+		for (int i = 0; i < CycleDeletionPuzzleGrid.puzzleWidth; ++i)
+			for (int j = 0; j < CycleDeletionPuzzleGrid.puzzleHeight; ++j)
 				if (CycleDeletionPuzzleGrid.explosionFlag[i, j] == curExplosionChainIndex)
 					createExplosionParticleAt(i, j);
 	}
@@ -862,8 +862,7 @@ public partial class CycleDeletionGame : MonoBehaviour
 
 		// Play time is stored as whole milliseconds. For example, 12.3456 s is written as 12345,
 		// and loading divides by 1000.
-		ulong bonusTmp = (ulong)(curGamePlayTime * 1000);
-		saveData.add(bonusTmp);
+		saveData.add((ulong)(curGamePlayTime * 1000));
 
 		var parsedGrid = CycleDeletionPuzzleGrid.createSaveGameGridData();
 		var gridItemCount = parsedGrid.Count;
@@ -944,8 +943,8 @@ public partial class CycleDeletionGame : MonoBehaviour
 		}
 
 		saveData.read(out PlayerProfile.curGameScore);
-		if (PlayerProfile.curGameScore > long.MaxValue)
-			PlayerProfile.curGameScore = long.MaxValue;
+		if (PlayerProfile.curGameScore > PlayerProfile.maxScore)
+			PlayerProfile.curGameScore = PlayerProfile.maxScore;
 
 		saveData.read(out curLevelDeletedTubesCount);
 		saveData.read(out curTurn);
@@ -1030,15 +1029,15 @@ public partial class CycleDeletionGame : MonoBehaviour
 	/// </summary>
 	private static void correctColorForOldVersion(ref byte packedColorPair)
 	{
-		var upColor = (byte)(packedColorPair & 0xF);
-		var leftColor = (byte)(packedColorPair >> 4);
+		var firstColor = (byte)(packedColorPair & 0xF);
+		var secondColor = (byte)(packedColorPair >> 4);
 
-		if (upColor == 8)
-			upColor = 15;
-		if (leftColor == 8)
-			leftColor = 15;
+		if (firstColor == 8)
+			firstColor = TubeEndColorSet.unusedColor;
+		if (secondColor == 8)
+			secondColor = TubeEndColorSet.unusedColor;
 
-		packedColorPair = (byte)(upColor | leftColor << 4);
+		packedColorPair = (byte)(firstColor | secondColor << 4);
 	}
 
 	public static void deleteSaveGameLocally()
@@ -1133,13 +1132,13 @@ public partial class CycleDeletionGame : MonoBehaviour
 	#region ElectricDischargeMethods
 	public static void beginJumpBallAnimation()
 	{
-		int unused_complexityCount;
-		stoneDestructionJumpSequence = CycleDeletionPuzzleGrid.createStoneDestructionJumpSet(out unused_complexityCount);
+		int stoneMaxChainLength;
+		stoneDestructionJumpSequence = CycleDeletionPuzzleGrid.createStoneDestructionJumpSet(out stoneMaxChainLength);
 
-		int unused_complexityCount2;
-		spikedSphereDestructionJumpSequence = CycleDeletionPuzzleGrid.createSpikedSphereDestructionJumpSet(out unused_complexityCount2);
+		int spikedSphereMaxChainLength;
+		spikedSphereDestructionJumpSequence = CycleDeletionPuzzleGrid.createSpikedSphereDestructionJumpSet(out spikedSphereMaxChainLength);
 
-		ballDestructionChainLength = Mathf.Max(unused_complexityCount, unused_complexityCount2);
+		ballDestructionChainLength = Mathf.Max(stoneMaxChainLength, spikedSphereMaxChainLength);
 
 		pendingJumpBallTrigger = true;
 		prevBallsJumpPhase = GridObject.commonJumpBallPhaseIndex;
@@ -1235,14 +1234,14 @@ public partial class CycleDeletionGame : MonoBehaviour
 			var destCoord2D = curCoord2DArr[currentJumpIndex];
 			destWorldPos = CycleDeletionPuzzleGrid.gridPositionToWorldPosition(destCoord2D.x, destCoord2D.y);
 
-			parabolicTrajectoryArr[i].init(srcWorldPos.x, srcWorldPos.z, destWorldPos.x, destWorldPos.z, 1f);
+			parabolicTrajectoryArr[i].init(srcWorldPos.x, srcWorldPos.z, destWorldPos.x, destWorldPos.z, GridObject.ballDestructionJumpPeriod);
 		}
 	}
 
 	public static void performJumpBallAnimation()
 	{
 		ballJumpCurTime += Time.deltaTime;
-		if (ballJumpCurTime >= 1f)
+		if (ballJumpCurTime >= GridObject.ballDestructionJumpPeriod)
 		{
 			if (currentJumpIndex >= ballDestructionChainLength)
 			{
@@ -1258,8 +1257,8 @@ public partial class CycleDeletionGame : MonoBehaviour
 
 			// Only the fraction past the whole second is kept, so one long frame does not push
 			// later jumps out of step.
-			while (ballJumpCurTime >= 1f)
-				ballJumpCurTime -= 1f;
+			while (ballJumpCurTime >= GridObject.ballDestructionJumpPeriod)
+				ballJumpCurTime -= GridObject.ballDestructionJumpPeriod;
 
 			// Objects at the current jump's cells are destroyed before the index advances and the
 			// next trajectories are built.
@@ -1305,7 +1304,7 @@ public partial class CycleDeletionGame : MonoBehaviour
 			float xCoord, zCoord;
 			parabolicTrajectoryArr[i].calcCoordinatesAtTime(ballJumpCurTime, out xCoord, out zCoord);
 
-			var ballPos = ballTransform.transform.position;
+			var ballPos = ballTransform.position;
 			ballPos.x = xCoord;
 			ballPos.z = zCoord;
 			ballTransform.position = ballPos;
@@ -1323,12 +1322,12 @@ public partial class CycleDeletionGame : MonoBehaviour
 		var len = jumpSequenceArr.Length;
 		// A cell is destroyed only while the sequence has another entry after it. Sequences
 		// shorter than currentJumpIndex + 2 are skipped.
-		var curJumptIndexPlusTwo = currentJumpIndex + 1;
+		var nextJumpIndex = currentJumpIndex + 1;
 
 		for (int i = 0; i < len; ++i)
 		{
 			var curJumpSequence = jumpSequenceArr[i];
-			if (curJumptIndexPlusTwo >= curJumpSequence.Length)
+			if (nextJumpIndex >= curJumpSequence.Length)
 				continue;
 
 			var curGridPos = curJumpSequence[currentJumpIndex];

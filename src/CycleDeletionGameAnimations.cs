@@ -19,9 +19,8 @@ public partial class CycleDeletionGame : MonoBehaviour
 		);
 		explosionSample.SetActive(false);
 
-		var tmpExplosion = newExplosion.gameObject;
-		tmpExplosion.transform.SetParent(MeshSamples.gameTubesParentTransform);
+		newExplosion.transform.SetParent(MeshSamples.gameTubesParentTransform);
 
-		Destroy(tmpExplosion, explosionLifeTime);
+		Destroy(newExplosion, explosionLifeTime);
 	}
 }
