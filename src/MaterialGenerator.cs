@@ -55,18 +55,18 @@ public class MaterialGenerator {
     /// white-tinted material over a generated texture.
     /// </summary>
     public static void initMaterialSetWithDefinedFirstColor(int i) {
-        Material constColorMaterial, gradientMaterail;
+        Material material, shiftedMaterial;
 
         Color32 firstColor = ColorSet.getColor((ColorEnum) i);
         
         for (int j = 0; j < ColorSet.colorCount; j++) {
-            constColorMaterial = new Material(sampleMaterail);
+            material = new Material(sampleMaterail);
 
             if (i == j) {
-                constColorMaterial.color = firstColor;
-                gradientMaterail = constColorMaterial;
+                material.color = firstColor;
+                shiftedMaterial = material;
             } else {
-                gradientMaterail = new Material(sampleMaterail);
+                shiftedMaterial = new Material(sampleMaterail);
                
                 Color32 secondColor = ColorSet.getColor((ColorEnum) j);
 
@@ -74,14 +74,14 @@ public class MaterialGenerator {
                 Texture2D gradShiftedTexture = createShiftedGradientTextureUpDown(firstColor, secondColor);
 
                 // White tint keeps the texture colours unchanged.
-                constColorMaterial.color = Color.white;
-                constColorMaterial.mainTexture = gradTexture;
-                gradientMaterail.color = Color.white;
-                gradientMaterail.mainTexture = gradShiftedTexture;
+                material.color = Color.white;
+                material.mainTexture = gradTexture;
+                shiftedMaterial.color = Color.white;
+                shiftedMaterial.mainTexture = gradShiftedTexture;
             }
 
-            allMaterials[i, j] = constColorMaterial;
-            allShiftedMaterials[i, j] = gradientMaterail;
+            allMaterials[i, j] = material;
+            allShiftedMaterials[i, j] = shiftedMaterial;
         }
     }
 
@@ -147,14 +147,12 @@ public class MaterialGenerator {
     }
 
     public static Texture2D createGradientTextureUpDown(Color32 upColor, Color32 downColor) {
-        int t = 0;
+        int pixelIndex = 0;
         // Length is size - 1 so the last row reaches exactly the second colour.
         int gradientLength = gradientTextureSize - 1;
 
         for (int i = 0; i < gradientTextureSize; i++) {
-            float shift = Mathf.SmoothStep(0, 1, (float) i / (float) gradientLength);
-
-            float downDiffused = shift;
+            float downDiffused = Mathf.SmoothStep(0, 1, (float) i / gradientLength);
             float upDiffused = 1 - downDiffused;
 
             byte r = clampColor(upColor.r * upDiffused + downColor.r * downDiffused);
@@ -165,9 +163,9 @@ public class MaterialGenerator {
 
             // Each row of size pixels gets one colour, so the gradient runs only along the
             // vertical axis.
-            int end = t + gradientTextureSize;
-            while (t < end)
-                tmpColorArray[t++] = gradientColor;
+            int end = pixelIndex + gradientTextureSize;
+            while (pixelIndex < end)
+                tmpColorArray[pixelIndex++] = gradientColor;
 
         }
         return finalizeTexture2DCreationFromTmpColorArray(true);
@@ -175,7 +173,7 @@ public class MaterialGenerator {
 
 
     public static Texture2D createShiftedGradientTextureUpDown(Color32 upColor, Color32 downColor) {
-        int t = 0;
+        int pixelIndex = 0;
         // Rows up to the threshold stay the first colour; with size 16 the threshold is 9, so rows
         // 0-9 are flat and rows 10-15 blend, reaching only t = 6/9 at the last row.
         int gradientThreshold = 2 * gradientTextureSize / 3 - 1;
@@ -188,9 +186,7 @@ public class MaterialGenerator {
             } else {
                 int curI = i - gradientThreshold;
 
-                float shift = Mathf.SmoothStep(0, 1, (float) curI / (float) gradientThreshold);
-
-                float downDiffused = shift;
+                float downDiffused = Mathf.SmoothStep(0, 1, (float) curI / gradientThreshold);
                 float upDiffused = 1 - downDiffused;
 
                 byte r = clampColor(upColor.r * upDiffused + downColor.r * downDiffused);
@@ -200,9 +196,9 @@ public class MaterialGenerator {
                 color = new Color32(r, g, b, 0xff);
             }
 
-            int end = t + gradientTextureSize;
-            while (t < end)
-                tmpColorArray[t++] = color;
+            int end = pixelIndex + gradientTextureSize;
+            while (pixelIndex < end)
+                tmpColorArray[pixelIndex++] = color;
         }
         return finalizeTexture2DCreationFromTmpColorArray(true);
     }
