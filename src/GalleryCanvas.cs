@@ -70,7 +70,7 @@ public class GalleryCanvas : MonoBehaviour
 
     // Calculate "size" property of the scrollbar:
     // It should be 2 / x, where x is the number of rows in the gallery.
-    float size = 2.0f / getGalleryTotalRows();
+    float size = (float)galleryImageButtonRowCount / getGalleryTotalRows();
     if(size < 0.2f)
     {
       size = 0.2f;

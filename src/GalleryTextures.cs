@@ -145,8 +145,8 @@ public class GalleryTextures
 		int unlockedLevel = PlayerProfile.unlockedDifficultyLevel;
 
 		// Example: level 9 gives stage 1, level 2, so 15 + 3 + 2 * 2 = 22 images.
-		int stageCount = unlockedLevel / 7;
-		int stageLevel = unlockedLevel % 7;
+		int stageCount = unlockedLevel / CycleDeletionGame.stageLevelCount;
+		int stageLevel = unlockedLevel % CycleDeletionGame.stageLevelCount;
 
 		return stageCount * stageImageCount
 			+ stageFirstLevelImageCount + stageLevel * stageNextLevelImageAdd;
@@ -261,7 +261,7 @@ Debug.Log("texture.height = " + texture.height);
 		int stage = imageIndex / stageImageCount;
 		int stageImageIndex = imageIndex % stageImageCount;
 
-		int unlockLevel = stage * 7;
+		int unlockLevel = stage * CycleDeletionGame.stageLevelCount;
 		// Example: index 20 is stage 1, position 5, so it unlocks at 7 + 1 + (5 - 3) / 2 = 9.
 		if (stageImageIndex >= stageFirstLevelImageCount)
 		{
@@ -278,20 +278,18 @@ Debug.Log("texture.height = " + texture.height);
 	 */
 	public static int getUnlockedImageCount()
 	{
-		int stage = PlayerProfile.unlockedDifficultyLevel / 7;
-		int stageLevel = PlayerProfile.unlockedDifficultyLevel % 7;
+		int stage = PlayerProfile.unlockedDifficultyLevel / CycleDeletionGame.stageLevelCount;
+		int stageLevel = PlayerProfile.unlockedDifficultyLevel % CycleDeletionGame.stageLevelCount;
 
-		int result = stage * stageImageCount + stageFirstLevelImageCount +
+		return stage * stageImageCount + stageFirstLevelImageCount +
 			stageLevel * stageNextLevelImageAdd;
-
-		return result;
 	}
 
 	public static void getImageRangeForLevel(int level, out int minImageIndex,
 			out int maxImageIndex)
 	{
-		int stage = level / 7;
-		int stageLevel = level % 7;
+		int stage = level / CycleDeletionGame.stageLevelCount;
+		int stageLevel = level % CycleDeletionGame.stageLevelCount;
 
 		minImageIndex = stage * stageImageCount;
 		// Inclusive upper bound: level 9 gives images 15 through 21.
@@ -301,8 +299,8 @@ Debug.Log("texture.height = " + texture.height);
 
 	public static int getStartImageIndexForLevel(int level)
 	{
-		int stage = level / 7;
-		int stageLevel = level % 7;
+		int stage = level / CycleDeletionGame.stageLevelCount;
+		int stageLevel = level % CycleDeletionGame.stageLevelCount;
 
 		// Level 0 of a stage starts at offset 0; level 2 starts at 3 + 1 * 2 = 5.
 		int stageOffsetForLevel = (stageLevel == 0) ? 0 :

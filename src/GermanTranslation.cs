@@ -1,6 +1,3 @@
-using System;
-using System.Runtime.CompilerServices;
-
 public class GermanTranslation : ITranslation
 {
 	/// <summary>

@@ -35,9 +35,9 @@ public class MusicCanvas : MonoBehaviour
   /// </summary>
   public static void setup()
   {
-    GameObject cs;
-    SceneUtils.tryToFindMandatoryNamedObject(out cs, "Music Canvas Image");
-    cs.SetActive(false);
+    GameObject imageUi;
+    SceneUtils.tryToFindMandatoryNamedObject(out imageUi, "Music Canvas Image");
+    imageUi.SetActive(false);
     SceneUtils.tryToFindMandatoryNamedObject(out ui, "Music Canvas"); 
     SceneUtils.tryToFindMandatoryNamedObjectComponent<Text>(out shuffleMusicTracksToggleText, "Shuffle Music Tracks Toggle Text");
     SceneUtils.tryToFindMandatoryNamedObjectComponent<Scrollbar>(out musicTrackScrollbar, "Music Track List Scrollbar");
@@ -62,10 +62,10 @@ public class MusicCanvas : MonoBehaviour
   
     // The handle size is the visible share of the list: with 5 buttons and 20 tracks it is 0.25,
     // and it is never allowed below 0.055 so a long list still leaves a grabbable handle.
-    musicTrackScrollbar.size = (float)musicTrackButtonCount / (float)SoundAndMusicControl.musicTrackCount;
+    musicTrackScrollbar.size = (float)musicTrackButtonCount / SoundAndMusicControl.musicTrackCount;
     int minScrollbarSize = 55; // in thousands
     if (musicTrackScrollbar.size * 1000f < minScrollbarSize)
-      musicTrackScrollbar.size = (float)minScrollbarSize / 1000f;
+      musicTrackScrollbar.size = minScrollbarSize / 1000f;
     
     SceneUtils.tryToFindMandatoryNamedObjectComponent<Image>(out lockImage, "Lock Image");
     SceneUtils.tryToFindMandatoryNamedObjectComponent<Image>(out blankImage, "Blank Image");
@@ -166,16 +166,16 @@ public class MusicCanvas : MonoBehaviour
   
     float normValFromTop = 1f - value;
  
-    int maxCanUseMusicTrackIndex = SoundAndMusicControl.musicTrackCount - musicTrackButtonCount;
+    int maxFirstShownMusicTrackIndex = SoundAndMusicControl.musicTrackCount - musicTrackButtonCount;
   
     // With no more tracks than buttons there is nothing to scroll and the offset stays as it is.
-    if (maxCanUseMusicTrackIndex <= 0) return;
+    if (maxFirstShownMusicTrackIndex <= 0) return;
 
-    firstShownMusicTrackIndex = (int)(normValFromTop * maxCanUseMusicTrackIndex);
+    firstShownMusicTrackIndex = (int)(normValFromTop * maxFirstShownMusicTrackIndex);
    
     // Value 0 gives exactly the maximum; this clamp guards against float results above it.
-    if (firstShownMusicTrackIndex > maxCanUseMusicTrackIndex)
-      firstShownMusicTrackIndex = maxCanUseMusicTrackIndex;
+    if (firstShownMusicTrackIndex > maxFirstShownMusicTrackIndex)
+      firstShownMusicTrackIndex = maxFirstShownMusicTrackIndex;
 
     musicTrackScrollbar.value = value; // force correct snap to steps of one music track
     fillMusicButtonsByMusicTrackProperties();
@@ -220,8 +220,8 @@ public class MusicCanvas : MonoBehaviour
     needToSaveChanges = true;
   
     int trueIndex = buttonIndex + firstShownMusicTrackIndex;
-    MusicTrackState s = SoundAndMusicControl.musicTrackState[trueIndex];
-    if (s == MusicTrackState.Disabled) // unmute
+    MusicTrackState state = SoundAndMusicControl.musicTrackState[trueIndex];
+    if (state == MusicTrackState.Disabled) // unmute
     {
       SoundAndMusicControl.musicTrackState[trueIndex] = MusicTrackState.Enabled;
       musicTrackMuteLockButtonImage[buttonIndex].sprite = noteImage.sprite;

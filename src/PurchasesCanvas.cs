@@ -51,9 +51,9 @@ public class PurchasesCanvas : MonoBehaviour
   /// </summary>
   public static void setup()
   {
-    GameObject cs;
-    SceneUtils.tryToFindMandatoryNamedObject(out cs, "Purchases Canvas Image");
-    cs.SetActive(false);
+    GameObject imageUi;
+    SceneUtils.tryToFindMandatoryNamedObject(out imageUi, "Purchases Canvas Image");
+    imageUi.SetActive(false);
     SceneUtils.tryToFindMandatoryNamedObject(out ui, "Purchases Canvas"); 
     SceneUtils.tryToFindMandatoryNamedObjectComponent<Text>(out purchasesCaptionText, "Purchases Caption Text"); 
     SceneUtils.tryToFindMandatoryNamedObjectComponent<Text>(out purchasesCreditsCountText, "Purchases Credits Count Text"); 

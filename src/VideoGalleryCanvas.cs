@@ -33,7 +33,7 @@ public class VideoGalleryCanvas: MonoBehaviour {
 
 	static bool videoListUpButtonPressed = false;
 	static bool videoListDownButtonPressed = false;
-	static float videoListUpButtonCountDown;
+	static float videoListButtonCountDown;
 	static float buttonTriggerInterval;
 	const float buttonTriggerFirstInterval = 1f / 3f; // seconds
 	const float buttonTriggerNextInterval = 0.05f; // seconds
@@ -107,19 +107,19 @@ public class VideoGalleryCanvas: MonoBehaviour {
 		// One countdown serves both scroll buttons: the first step fires at once, the second after
 		// 1/3 second, then every 0.05 seconds while held. Holding both buttons scrolls neither
 		// way.
-		videoListUpButtonCountDown -= Time.deltaTime;
+		videoListButtonCountDown -= Time.deltaTime;
 		if (videoListUpButtonPressed && (! videoListDownButtonPressed)) {
-			if (videoListUpButtonCountDown <= 0f) {
+			if (videoListButtonCountDown <= 0f) {
 				setNewScroollBarValue(firstShownVideoIndex - 1);
-				videoListUpButtonCountDown = buttonTriggerInterval;
+				videoListButtonCountDown = buttonTriggerInterval;
 				buttonTriggerInterval = buttonTriggerNextInterval;
 			}
 		}
 		else if ((! videoListUpButtonPressed) && videoListDownButtonPressed)
 		{
-			if (videoListUpButtonCountDown <= 0f) {
+			if (videoListButtonCountDown <= 0f) {
 				setNewScroollBarValue(firstShownVideoIndex + 1);
-				videoListUpButtonCountDown = buttonTriggerInterval;
+				videoListButtonCountDown = buttonTriggerInterval;
 				buttonTriggerInterval = buttonTriggerNextInterval;
 			}
 		}
@@ -176,8 +176,8 @@ public class VideoGalleryCanvas: MonoBehaviour {
 	static int getUnlockedVideosCount() {
 		// Levels come in cycles of 7, each unlocking stageVideoCount more videos. Example: level 9
 		// gives cycle 1, remainder 2, so 21 + 5 = 26 unlocked videos.
-		int cycleCount = PlayerProfile.unlockedDifficultyLevel / 7;
-		int cycleRemainder = PlayerProfile.unlockedDifficultyLevel % 7;
+		int cycleCount = PlayerProfile.unlockedDifficultyLevel / CycleDeletionGame.stageLevelCount;
+		int cycleRemainder = PlayerProfile.unlockedDifficultyLevel % CycleDeletionGame.stageLevelCount;
 
 		return (cycleCount * stageVideoCount) +
 			stageAccumulatedVideoCountForEachLevel [cycleRemainder];
@@ -192,9 +192,9 @@ public class VideoGalleryCanvas: MonoBehaviour {
 		int cycleCount = videoIndex / stageVideoCount;
 		int cycleRemainder = videoIndex % stageVideoCount;
 
-		for (int i = 0; i < 7; i++) {
+		for (int i = 0; i < CycleDeletionGame.stageLevelCount; i++) {
 			if (stageAccumulatedVideoCountForEachLevel [i] > cycleRemainder) {
-				return (cycleCount * 7) + i;
+				return (cycleCount * CycleDeletionGame.stageLevelCount) + i;
 			}
 		}
 
@@ -213,17 +213,17 @@ public class VideoGalleryCanvas: MonoBehaviour {
 		}
 
 		// The scrollbar reads 1 at the top, so it is inverted to get the position from the top.
-		float positionInPercent = 1f - value;
-		int videoListLastIndex = MusicVideos.url.Length - videoButtonCount;
+		float positionFromTop = 1f - value;
+		int maxFirstShownVideoIndex = MusicVideos.url.Length - videoButtonCount;
 		// When every video fits on the buttons there is nothing to scroll, so the first index
 		// stays unchanged.
-		if (videoListLastIndex <= 0) {
+		if (maxFirstShownVideoIndex <= 0) {
 			return;
 		}
 		firstShownVideoIndex =
-			Mathf.RoundToInt (positionInPercent * videoListLastIndex);
-		if (firstShownVideoIndex > videoListLastIndex) {
-			firstShownVideoIndex = videoListLastIndex; // not possible case
+			Mathf.RoundToInt (positionFromTop * maxFirstShownVideoIndex);
+		if (firstShownVideoIndex > maxFirstShownVideoIndex) {
+			firstShownVideoIndex = maxFirstShownVideoIndex; // not possible case
 		}
 
 		// Writes the value back so the bar matches the value the list was built from.
@@ -238,7 +238,7 @@ public class VideoGalleryCanvas: MonoBehaviour {
 
 	public void on_VideoListUpButton_PointerDown () {
 		videoListUpButtonPressed = true;
-		videoListUpButtonCountDown = 0f; // immediately trigger in Update()
+		videoListButtonCountDown = 0f; // immediately trigger in Update()
 		buttonTriggerInterval = buttonTriggerFirstInterval;
 	}
 	public void on_VideoListUpButton_PointerUp () {
@@ -246,7 +246,7 @@ public class VideoGalleryCanvas: MonoBehaviour {
 	}
 	public void on_VideoListDownButton_PointerDown () {
 		videoListDownButtonPressed = true;
-		videoListUpButtonCountDown = 0f; // immediately trigger in Update()
+		videoListButtonCountDown = 0f; // immediately trigger in Update()
 		buttonTriggerInterval = buttonTriggerFirstInterval;
 	}
 	public void on_VideoListDownButton_PointerUp () {
@@ -255,19 +255,19 @@ public class VideoGalleryCanvas: MonoBehaviour {
 
 	public void setNewScroollBarValue (int newStartVideoIndex) {
 
-		int startIndexRange = MusicVideos.url.Length - videoButtonCount;
+		int maxStartVideoIndex = MusicVideos.url.Length - videoButtonCount;
 		if (newStartVideoIndex < 0) {
 			newStartVideoIndex = 0;
 		}
-		else if (newStartVideoIndex > startIndexRange) {
-			newStartVideoIndex = startIndexRange;
+		else if (newStartVideoIndex > maxStartVideoIndex) {
+			newStartVideoIndex = maxStartVideoIndex;
 		}
 
 		// Value 1 is the top of the list, so index 0 maps to 1 and the last start index maps to 0;
 		// setting the value fires the scrollbar's change event, which refills the buttons.
-		float uiPercent = 1f - (((float)newStartVideoIndex) / startIndexRange);
+		float scrollbarValue = 1f - (((float)newStartVideoIndex) / maxStartVideoIndex);
 
-		videoListScrollbar.value = uiPercent;
+		videoListScrollbar.value = scrollbarValue;
 	}
 
 	/// <summary>
@@ -285,8 +285,8 @@ public class VideoGalleryCanvas: MonoBehaviour {
 			return;
 		}
 
-		int currentCycleNo = nextLevel / 7;
-		int stageRemainder = nextLevel % 7;
+		int currentCycleNo = nextLevel / CycleDeletionGame.stageLevelCount;
+		int stageRemainder = nextLevel % CycleDeletionGame.stageLevelCount;
 		int levelAccumulatedCount =
 			stageAccumulatedVideoCountForEachLevel [stageRemainder];
 		int accumulatedCountInPreviousLevel = currentCycleNo * stageVideoCount;
