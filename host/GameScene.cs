@@ -115,7 +115,7 @@ public static class GameScene
 		button("TwitterPINInputCanvas.on_submitButton_Click", "Submit Twitter PIN Button");
 		button("TwitterPINInputCanvas.on_cancelButton_Click", "Cancel Twitter PIN Button");
 		// Rows of buttons, each passing the number in its name; of the language buttons the game finds only the texts.
-		row("SetupNewGameCanvas.on_DifficultyLevelButton_Click", "Difficulty Level {0} Button", 1, 49);
+		row("SetupNewGameCanvas.on_DifficultyLevelButton_Click", "Difficulty Level {0} Button", 1, CycleDeletionGame.difficultyLevelCount);
 		row("MainMenuCanvas.on_MoreAppsButton_Click", "MoreApps {0} Button", 1, 3);
 		row("MainMenuCanvas.on_StaticAdButton_Click", "StaticAd {0} Button", 1, 3);
 		row("MainMenuCanvas.on_VideoAdButton_Click", "VideoAd {0} Button", 1, 3);

@@ -52,8 +52,7 @@ public class LevelCompleteCanvas : MonoBehaviour
 		if (PlayerProfile.isNeedToShowRewardedRateThisApp ())
 		{
 			rateThisAppRewardedText.text = Translation.current.rateGame ();
-			// The reward amount is fixed at 1000 credits here.
-			rateThisAppAmountText.text = 1000.ToString () + " " + Translation.current.creditsLowerCase();
+			rateThisAppAmountText.text = PlayerProfile.rateRewardAmountCredits.ToString () + " " + Translation.current.creditsLowerCase();
 			rateThisAppRewardedText.gameObject.SetActive (true);
 			rateThisAppAmountText.gameObject.SetActive (true);
 			rateThisAppText.gameObject.SetActive (false);
@@ -76,24 +75,23 @@ public class LevelCompleteCanvas : MonoBehaviour
 
 	static void fillVideoButtons (int nextLevel)
 	{
-		int indexOfFirstNotUnlinkedVideo;
-		int indexAfterLastNotUnlockedVideo;
-		VideoGalleryCanvas.getVideoSetForLevel (nextLevel, out indexOfFirstNotUnlinkedVideo, out indexAfterLastNotUnlockedVideo);
+		int startVideoIndex;
+		int videoCount;
+		VideoGalleryCanvas.getVideoSetForLevel (nextLevel, out startVideoIndex, out videoCount);
 
-		firstShownVideoIndex = indexOfFirstNotUnlinkedVideo;
+		firstShownVideoIndex = startVideoIndex;
 
-		// The second out value is used as a count of buttons from index 0, not as an absolute
-		// video index. The buttons are numbered from 1, so index 3 shows "4. ".
-		for (int i = 0; i < indexAfterLastNotUnlockedVideo; i++)
+		// The buttons are numbered from 1, so index 3 shows "4. ".
+		for (int i = 0; i < videoCount; i++)
 		{
-			int videoIndex = i + indexOfFirstNotUnlinkedVideo;
-			string digitName = (videoIndex + 1 + ". ");
-			playVideoButtonText [i].text = digitName + Translation.current.videoName (videoIndex);
+			int videoIndex = i + startVideoIndex;
+			string videoNumberPrefix = (videoIndex + 1 + ". ");
+			playVideoButtonText [i].text = videoNumberPrefix + Translation.current.videoName (videoIndex);
 			playVideoButton [i].SetActive (true);
 		}
 
 		// Unused buttons are hidden so stale entries from an earlier level don't remain.
-		for (int i = indexAfterLastNotUnlockedVideo; i < videoButtonCount; i++)
+		for (int i = videoCount; i < videoButtonCount; i++)
 			playVideoButton [i].SetActive (false);
 	}
 

@@ -146,7 +146,7 @@ public class PlayerProfile
     public static void setRewardedRateButtonPresedAndAddReward()
     {
         rewardedRateButtonPressed = true;
-        TopLevelLogic.addRewardCreditsCommonAndShowNotification(publicationRewardAmountCredits, Translation.current.forGameRating(), false);
+        TopLevelLogic.addRewardCreditsCommonAndShowNotification(rateRewardAmountCredits, Translation.current.forGameRating(), false);
     }
 
     public static int getNextStageLevel()
@@ -370,7 +370,7 @@ public class PlayerProfile
     {
         uint version;
         saveData.read(out version);
-        if (version > (uint)globalProfileVersion)
+        if (version > globalProfileVersion)
         {
             return false;
         }
@@ -833,10 +833,10 @@ public class PlayerProfile
     }
     static int findFirstNotSubmittedAchievementCommon(ulong flagSet, int flagCount) // -1 when all submitted
     {
-        ulong index = 1;
-        for (int i = 0; i < flagCount; ++i, index <<= 1)
+        ulong bit = 1;
+        for (int i = 0; i < flagCount; ++i, bit <<= 1)
         {
-            if ((flagSet & index) == 0)
+            if ((flagSet & bit) == 0)
             {
                 return i;
             }

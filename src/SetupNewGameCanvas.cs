@@ -23,8 +23,8 @@ public class SetupNewGameCanvas : MonoBehaviour
 		SceneUtils.tryToFindMandatoryNamedObjectComponent<Text>(out difficultyLevelCaptionText, "Difficulty Level Caption Text");
 		// Exactly 49 buttons must exist in the scene, named "Difficulty Level 1 Button" through
 		// "Difficulty Level 49 Button".
-		difficultyLevelButtons = new Button[49];
-		for (var i = 0;  i < 49;  i++)
+		difficultyLevelButtons = new Button[CycleDeletionGame.difficultyLevelCount];
+		for (var i = 0;  i < CycleDeletionGame.difficultyLevelCount;  i++)
 		{
 			SceneUtils.tryToFindMandatoryNamedObjectComponent<Button>(out difficultyLevelButtons[i], "Difficulty Level " + (i + 1) + " Button");
 		}
@@ -55,7 +55,7 @@ public class SetupNewGameCanvas : MonoBehaviour
 		int levelIndex;
 		for (levelIndex = 0;  levelIndex <= highestAllowedLevel;  levelIndex++)
 			difficultyLevelButtons[levelIndex].interactable = true;
-		for (levelIndex = highestAllowedLevel + 1;  levelIndex < 49;  levelIndex++)
+		for (levelIndex = highestAllowedLevel + 1;  levelIndex < CycleDeletionGame.difficultyLevelCount;  levelIndex++)
 			difficultyLevelButtons[levelIndex].interactable = false;
 	}
 	
@@ -63,8 +63,8 @@ public class SetupNewGameCanvas : MonoBehaviour
 	{
 		// Levels above 49 are clamped; a level of 0 or less is passed through unchanged, giving an
 		// index of -1 or lower.
-		if (level > 49)
-			level = 49;
+		if (level > CycleDeletionGame.difficultyLevelCount)
+			level = CycleDeletionGame.difficultyLevelCount;
 		// Converts the one-based button level to a zero-based difficulty, so level 1 starts
 		// difficulty 0.
 		CycleDeletionGame.startNewGameWithDifficultyLevel(level - 1);

@@ -265,7 +265,7 @@ public class ShareWithFriendsCanvas : MonoBehaviour
 			if (PlayerProfile.availableRewardedFacebookPublication())
 			{
 				PlayerProfile.setFacebookRewardedPublicationDateAsCurrent();
-				TopLevelLogic.addRewardCreditsCommonAndShowNotification(1000, Translation.current.forSocialNetworkPublication());
+				TopLevelLogic.addRewardCreditsCommonAndShowNotification(PlayerProfile.publicationRewardAmountCredits, Translation.current.forSocialNetworkPublication());
 			}
 			return;
 		}
@@ -338,7 +338,7 @@ public class ShareWithFriendsCanvas : MonoBehaviour
 			if (PlayerProfile.availableRewardedTwitterPublication())
 			{
 				PlayerProfile.setTwitterRewardedPublicationDateAsCurrent();
-				TopLevelLogic.addRewardCreditsCommonAndShowNotification(1000, Translation.current.forSocialNetworkPublication());
+				TopLevelLogic.addRewardCreditsCommonAndShowNotification(PlayerProfile.publicationRewardAmountCredits, Translation.current.forSocialNetworkPublication());
 			}
 		}
 		else
