@@ -37,8 +37,8 @@ public struct Date
         {
             return false;
         }
-        int hpa = a.day + (a.month << 8), hpb = b.day + (b.month << 8);
-        return hpa < hpb;
+        int monthDayA = a.day + (a.month << 8), monthDayB = b.day + (b.month << 8);
+        return monthDayA < monthDayB;
     }
 
     public static bool operator >(Date a, Date b)
@@ -51,7 +51,7 @@ public struct Date
         {
             return false;
         }
-        int hpa = a.day + (a.month << 8), hpb = b.day + (b.month << 8);
-        return hpa > hpb;
+        int monthDayA = a.day + (a.month << 8), monthDayB = b.day + (b.month << 8);
+        return monthDayA > monthDayB;
     }
 }

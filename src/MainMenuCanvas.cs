@@ -225,7 +225,7 @@ public class MainMenuCanvas : MonoBehaviour
         awardCreditsButton.gameObject.SetActive(false);
         enableAllAdsButton.gameObject.SetActive(false);
         
-        tapjoyVideoAvailableButton.gameObject.SetActive(false);
+        tapjoyVideoAvailableButton.SetActive(false);
         zeroCreditsButton.SetActive(false);
         zeroDailyRewardedAdViewButton.SetActive(false);
         

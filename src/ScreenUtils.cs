@@ -24,8 +24,7 @@ public class ScreenUtils
         float w = Screen.width / dpi;
         float h = Screen.height / dpi;
 
-        float d = Mathf.Sqrt(w * w + h * h);
-        return d;
+        return Mathf.Sqrt(w * w + h * h);
     }
 
 }

@@ -60,8 +60,7 @@ namespace UnityEngine
 		/// <summary>Copies of assets (materials, textures...); game objects are copied by Instantiate.</summary>
 		internal virtual Object cloneAsset()
 		{
-			var copy = (Object)MemberwiseClone();
-			return copy;
+			return (Object)MemberwiseClone();
 		}
 
 		static Object instantiate(Object original, Vector3? position, Quaternion? rotation)
